@@ -1,0 +1,43 @@
+namespace hy.usercontrol
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	public class yesxx : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Button Button4;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Button4.Click += new System.EventHandler(this.Button4_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private void Button4_Click(object sender, System.EventArgs e)
+		{
+			Response.Redirect("addzx.aspx");
+		}
+
+	}
+}

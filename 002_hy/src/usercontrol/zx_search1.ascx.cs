@@ -1,0 +1,62 @@
+namespace hy.usercontrol
+{
+	using System;
+	using System.IO;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	public class zx_search1 : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.TextBox key;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+		protected System.Web.UI.WebControls.Button Button1;
+
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			postForm();
+		
+		}
+
+		#region Web 窗体设计器生成的代码
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private void Button1_Click(object sender, System.EventArgs e)
+		{
+			if(RequiredFieldValidator1.IsValid)
+			{
+				Session["key_s"]=key.Text.Trim();      
+				Page.RegisterStartupScript("gd","<script language='javascript' src='js/doing.js' type='text/javascript'></script>");
+				Page.RegisterStartupScript("zc","<script language='javascript'>window.location.href='hy_zx.aspx'</script>");
+			}
+		}
+
+		private void postForm()
+		{
+			key.Attributes.Add("onKeyPress","checkEnter(event,this)");
+			StreamReader sr=new StreamReader(Server.MapPath("js")+"\\formscript_zx.js");
+			Page.RegisterClientScriptBlock("FormScript", sr.ReadToEnd()); 
+			sr.Close(); 
+		}
+
+	}
+}
