@@ -91,7 +91,7 @@ namespace hy {
 					pInfo.AllowPaging=true;
 					pInfo.PageSize=1;
 					
-					DataAccess.Database cdb=new DataAccess.Database();
+					WebDataAccess.Database cdb=new WebDataAccess.Database();
 					string sql1="select * from tfirst_class";
 					DataSet cds=cdb.createDataSet(sql1);
 					cds.Tables[0].DefaultView.Sort="first_id";	                
@@ -143,7 +143,7 @@ namespace hy {
 			DataRowView rowv=(DataRowView)e.Item.DataItem;
 			
             int fc=Convert.ToInt32(rowv["first_id"]);
-            DataAccess.Database cdb=new DataAccess.Database();
+            WebDataAccess.Database cdb=new WebDataAccess.Database();
             string sql="select * from tsecond_class where first_id='"+fc.ToString()+"'";
             DataSet cds=cdb.createDataSet(sql);
             cds.Tables[0].DefaultView.Sort="second_id";
@@ -157,7 +157,7 @@ namespace hy {
 			DataRowView rowv=(DataRowView)e.Item.DataItem;
 			
             int sc=Convert.ToInt32(rowv["second_id"]);
-            DataAccess.Database cdb=new DataAccess.Database();
+            WebDataAccess.Database cdb=new WebDataAccess.Database();
             string sql="select * from tthird_class where second_id='"+sc.ToString()+"'";
 			DataSet cds=cdb.createDataSet(sql);
             cds.Tables[0].DefaultView.Sort="third_id";
@@ -345,10 +345,10 @@ namespace hy {
     
     
     private void Button1_Click(object sender, System.EventArgs e){
-    DataAccess.Database bdb=new DataAccess.Database();
+    WebDataAccess.Database bdb=new WebDataAccess.Database();
     if(this.check()=="bk"){
     
-        	DataAccess.Parameters aptm = new DataAccess.Parameters();
+        	WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
         	aptm.Add("@bkpath",Server.MapPath("../backsql")+@"\");
         	aptm.Add("@bkfname",@"hy_db.bak");
         	aptm.Add("@bktype","DB");
@@ -504,7 +504,7 @@ namespace hy {
 				private void Page_Load(object sender, System.EventArgs e) {
 				if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
 		//设置控件数据
-			    DataAccess.Database cdb=new DataAccess.Database();
+			    WebDataAccess.Database cdb=new WebDataAccess.Database();
       	    		System.Data.SqlClient.SqlDataReader sdr=cdb.doDataReader("select count(*) as aaa from tbook") ;
 		
 	
@@ -568,7 +568,7 @@ namespace hy {
 
 		public void dataBind(int intStartIndex, int intPageSize)
 		{
-			DataAccess.Database cdb=new DataAccess.Database();
+			WebDataAccess.Database cdb=new WebDataAccess.Database();
             Documents=cdb.createDataSet("select * from tbook","Document",intStartIndex, intPageSize);
 		    data.DataSource = Documents.Tables["Document"].DefaultView;
 		    data.DataBind();
@@ -718,9 +718,9 @@ private void data_DeleteCommand_1(object source, System.Web.UI.WebControls.DataL
 		{
 		    string strDataKey = (string) data.DataKeys[e.Item.ItemIndex];
 		    string del="delete from tbook where id=@id";
-		    DataAccess.Parameters aptm = new DataAccess.Parameters();
+		    WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
 		    aptm.Add("@id",strDataKey);
-		    DataAccess.Database cdb=new DataAccess.Database();
+		    WebDataAccess.Database cdb=new WebDataAccess.Database();
 		    cdb.doNonQuery(del,aptm);
 		    aptm.Clear();
 		    
@@ -796,7 +796,7 @@ private void data_DeleteCommand_1(object source, System.Web.UI.WebControls.DataL
 			#region Methods
 			
  private void del_c(){
-       		 DataAccess.Database cdb=new DataAccess.Database();
+       		 WebDataAccess.Database cdb=new WebDataAccess.Database();
   	string z_sql;    
 
                 string s_sz_id=cdb.selectSZhi("select second_id from tthird_class where third_id="+Convert.ToInt32(Request.QueryString["id"])).ToString();
@@ -804,7 +804,7 @@ private void data_DeleteCommand_1(object source, System.Web.UI.WebControls.DataL
                 string z_path="../xmlfolder/classfolder/"+s_sz_id+"third_class.xml";//新生成的文件名称
                 cdb.writeDsXml(cdb.createDataSet(z_sql),Server.MapPath(z_path));
 
-              DataAccess.Parameters  delqv=new DataAccess.Parameters();
+              WebDataAccess.Parameters  delqv=new WebDataAccess.Parameters();
         		delqv.Add("@tn","tthird_class");
         		delqv.Add("@tw"," third_id="+Convert.ToInt32(Request.QueryString["id"].Trim()));
         		cdb.doProcedure("del_w",delqv);
@@ -815,7 +815,7 @@ private void data_DeleteCommand_1(object source, System.Web.UI.WebControls.DataL
 
 private void Page_Load(object sender, System.EventArgs e) {
 	if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
-	DataAccess.common cm=new DataAccess.common();
+	WebDataAccess.common cm=new WebDataAccess.common();
 	if(cm.checkK(Request.QueryString["id"].Trim()))
 		 {
 		 	 del_c();
@@ -881,7 +881,7 @@ private void Button1_Click(object sender, System.EventArgs e) {
 		private void Page_Load(object sender, System.EventArgs e) {
 				if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
 		
-				DataAccess.common cm=new DataAccess.common();
+				WebDataAccess.common cm=new WebDataAccess.common();
 				string c,c1;			
 				c1=(Request.QueryString["t"].Trim()=="tsecond_class")?"tfirst_class":"tsecond_class";
 				c=(Request.QueryString["t"].Trim()=="tsecond_class")?"first_id":"second_id";
@@ -890,7 +890,7 @@ private void Button1_Click(object sender, System.EventArgs e) {
 					{
 				
 					string z_sql;
-					DataAccess.Database cdb=new DataAccess.Database();
+					WebDataAccess.Database cdb=new WebDataAccess.Database();
 					if(Request.QueryString["c"]=="first_id")
 					{
 						z_sql="select * from tfirst_class";
@@ -951,7 +951,7 @@ private void Button1_Click(object sender, System.EventArgs e) {
 		#region Fields
 
 
-				DataAccess.Database cdb=new DataAccess.Database();
+				WebDataAccess.Database cdb=new WebDataAccess.Database();
                 string sql;
                 /// <summary>
                 ///		DataGrid1 控件。
@@ -984,7 +984,7 @@ private void Page_Load(object sender, System.EventArgs e) {
 private void bindData(){
 				    DateTime dt=DateTime.Now ;
 	                sql="select gg_id,d_id,gg_order,gg_date from tgg where gg_date<@gg_date";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@gg_date",dt.ToString());
 						DataGrid1.DataSource=cdb.createDataSet(sql,aptm).Tables[0].DefaultView;
 						DataGrid1.DataBind();
@@ -1031,7 +1031,7 @@ private void bindData(){
 				{
 								 		
 				  sql="update tgg set gg_order=@gg_order,gg_date=@gg_date where gg_id=@gg_id";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@gg_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
                         aptm.Add("@gg_order",((TextBox)DataGrid1.Items[e.Item.ItemIndex].Cells[2].Controls[0]).Text);
                         aptm.Add("@gg_date",((TextBox)DataGrid1.Items[e.Item.ItemIndex].Cells[3].Controls[0]).Text);
@@ -1047,7 +1047,7 @@ private void bindData(){
 				{
 				   DateTime dt=DateTime.Now ;
 				  sql="delete from tgg where  gg_date<@gg_date";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@gg_date",dt.ToString());
 						cdb.doNonQuery(sql,aptm);
 						this.bindData(); 
@@ -1058,7 +1058,7 @@ private void bindData(){
 				{
 					
 				sql="delete from tgg where gg_id=@gg_id";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@gg_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
 						cdb.doNonQuery(sql,aptm);
 aptm.Clear(); this.bindData(); 
@@ -1078,7 +1078,7 @@ aptm.Clear(); this.bindData();
 		#region Fields
 
 
-                DataAccess.Database cdb=new DataAccess.Database();
+                WebDataAccess.Database cdb=new WebDataAccess.Database();
                 string sql;
 
                 /// <summary>
@@ -1115,7 +1115,7 @@ aptm.Clear(); this.bindData();
 				private void bindData(){
 				    DateTime dt=DateTime.Now ;
 	                sql="select d_id,d_qname,d_order,jj_date from tdw_xx where jj_date<@jj_date and d_order<>0";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@jj_date",dt.ToString());
 						DataGrid1.DataSource=cdb.doDataReader(sql,aptm);
 						DataGrid1.DataBind();
@@ -1158,7 +1158,7 @@ aptm.Clear(); this.bindData();
 				{
 								 		
 				  sql="update tdw_xx set d_order=@d_order,jj_date=@jj_date where d_id=@d_id";
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@d_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
                         aptm.Add("@d_order",((TextBox)DataGrid1.Items[e.Item.ItemIndex].Cells[2].Controls[0]).Text);
                         aptm.Add("@jj_date",((TextBox)DataGrid1.Items[e.Item.ItemIndex].Cells[3].Controls[0]).Text);
@@ -1174,7 +1174,7 @@ aptm.Clear(); this.bindData();
 				{
 			  sql="update tdw_xx set d_order=0,jj_date=@jj_date where jj_date<@jj_date and d_order<>0";
 				    DateTime dt=DateTime.Now ;
-                        DataAccess.Parameters aptm = new DataAccess.Parameters();
+                        WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@jj_date",dt.ToString());
 						cdb.doNonQuery(sql,aptm);
 						this.bindData(); aptm.Clear(); 

@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 namespace hy
 {
 	/// <summary>
@@ -50,7 +50,7 @@ namespace hy
 			int firstid=Convert.ToInt32(cdb.selectSZhi("select top 1 first_id from tfirst_class order by first_id desc"))+1;//取出首列的最大值
 			
 			string sql="insert into tfirst_class values(@first_id,@first_name)";
-			DataAccess.Parameters ps=new Parameters();
+			WebDataAccess.Parameters ps=new Parameters();
 			ps.Add("@first_id",firstid.ToString());
 			ps.Add("@first_name",firstname);
 			cdb.doNonQuery(sql,ps);

@@ -23,7 +23,7 @@ namespace hy
 			{
 				//绑定下拉菜单
 				string str="select * from tfirst_class";
-				DataAccess.Database db=new DataAccess.Database();
+				WebDataAccess.Database db=new WebDataAccess.Database();
 				SqlDataReader dr=db.doDataReader(str);
 				
 				ddl1.DataSource=dr;
@@ -35,7 +35,7 @@ namespace hy
 				dr.Close();
 				//获取传递过来的值返回到下拉菜单
 				string first=Request.QueryString["id"];
-				DataAccess.common old=new DataAccess.common();
+				WebDataAccess.common old=new WebDataAccess.common();
 				old.getDdlId(first,ddl1);
 			}
 
@@ -66,13 +66,13 @@ namespace hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//处理添加事件
-			DataAccess.Database db=new DataAccess.Database();
+			WebDataAccess.Database db=new WebDataAccess.Database();
 			string first=ddl1.SelectedValue;
 			string second=txtsecondClass.Text;
 			//获取自动编号
 			int second_max_id=Convert.ToInt32(db.selectSZhi("select top 1 second_id from tsecond_class order by second_id desc"))+1;
 			string str="insert into tsecond_class values(@second_id,@first_id,@second_name)";
-			DataAccess.Parameters main = new DataAccess.Parameters(); 
+			WebDataAccess.Parameters main = new WebDataAccess.Parameters(); 
 			main.Add("@second_id",second_max_id.ToString());
 			main.Add("@first_id",first);
 			main.Add("@second_name",second);

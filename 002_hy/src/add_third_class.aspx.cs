@@ -25,7 +25,7 @@ namespace hy
 				//绑定下拉菜单
 				string second=Request.QueryString["id"];
 				string str="select * from tsecond_class t1,tsecond_class t2 where t1.first_id =t2.first_id and t2.second_id='"+(second??String.Empty).Replace("'","''")+"'";
-				DataAccess.Database db=new DataAccess.Database();
+				WebDataAccess.Database db=new WebDataAccess.Database();
 				SqlDataReader dr=db.doDataReader(str);
 				
 				ddl1.DataSource=dr;
@@ -37,7 +37,7 @@ namespace hy
 				dr.Close();
 				//获取传递过来的值返回到下拉菜单
 				
-				DataAccess.common old=new DataAccess.common();
+				WebDataAccess.common old=new WebDataAccess.common();
 				old.getDdlId(second,ddl1);
 			}
 		}
@@ -67,13 +67,13 @@ namespace hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//处理添加事件
-			DataAccess.Database db=new DataAccess.Database();
+			WebDataAccess.Database db=new WebDataAccess.Database();
 			string second=ddl1.SelectedValue;
 			string third=txtthirdClass.Text;
 			//获取自动编号
 			int third_max_id=Convert.ToInt32(db.selectSZhi("select top 1 third_id from tthird_class order by third_id desc"))+1;
 			string str="insert into tthird_class values(@third_id,@second_id,@third_name)";
-			DataAccess.Parameters main = new DataAccess.Parameters(); 
+			WebDataAccess.Parameters main = new WebDataAccess.Parameters(); 
 			main.Add("@third_id",third_max_id.ToString());
 			main.Add("@second_id",second);
 			main.Add("@third_name",third);

@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using hyzq=DataAccess;
+using hyzq=WebDataAccess;
 
 
 namespace hy
@@ -56,8 +56,8 @@ namespace hy
 			if (filepath!="")
 			{
 				p_phfilename=filepath.Substring(Math.Max(filepath.LastIndexOf('\\'),filepath.LastIndexOf('/'))+1);
-				DataAccess.common common1=new DataAccess.common();
-				p_phfilename=common1.d+"_"+p_phfilename;
+				WebDataAccess.common common1=new WebDataAccess.common();
+				p_phfilename=common1.get_d()+"_"+p_phfilename;
 
 				string imgnames;
 				imgnames=p_phfilename.Substring(p_phfilename.LastIndexOf(".")+1);
@@ -82,13 +82,13 @@ namespace hy
 			cmdstr="insert into tcp(d_id,cp_title,cp_content,cp_photo) values(@d_id,@cp_title,@cp_content,@cp_photo)";
  
 
-			DataAccess.Parameters cmdpra=new DataAccess.Parameters();
+			WebDataAccess.Parameters cmdpra=new WebDataAccess.Parameters();
 			cmdpra.Add("@d_id",Session["userid"].ToString());
 			cmdpra.Add("@cp_title",cptitle.Text.Trim());
 			cmdpra.Add("@cp_content",txtCpContent.Text.Trim());
 			cmdpra.Add("@cp_photo",p_phfilename);
 
-			DataAccess.Database db=new DataAccess.Database();
+			WebDataAccess.Database db=new WebDataAccess.Database();
 			db.doNonQuery(cmdstr,cmdpra);
 			cmdpra.Clear();
     

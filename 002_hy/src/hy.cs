@@ -10,7 +10,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Collections;
-using DataAccess;
+using WebDataAccess;
 using hy.usercontrol;
 
 namespace hy
@@ -166,7 +166,7 @@ public class NewsPage : Page
 		else
 		{
 			common zxsql=new common();
-			string tj_sql=zxsql.zx_cx(Session["key_s"].ToString());
+			string tj_sql=zxsql.BuildZxSearchClause(Session["key_s"].ToString());
 			string tj_sqlc=tj_sql;
 			tj_sql += " order by td.d_order desc,td.add_date desc";
 			if(w == string.Empty)
@@ -564,7 +564,7 @@ public class safe_wh : Page
 			if (Session["userid"]==null)
 				if (Request.IsAuthenticated)
 				{
-					DataOperations dw = new DataOperations();
+					OrganizationOperations dw = new OrganizationOperations();
 					Hashtable htable= dw.userLogin(Context.User.Identity.Name);
 					Session["userid"]=htable["@userid"].ToString(); 
 				}

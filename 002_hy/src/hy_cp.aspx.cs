@@ -6,7 +6,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 
 namespace hy
 {
@@ -227,8 +227,8 @@ namespace hy
 				}
 				else
 				{
-					DataAccess.common comm=new DataAccess.common();
-					string key_s=comm.cp_cx(Session["key_s"].ToString());
+					WebDataAccess.common comm=new WebDataAccess.common();
+					string key_s=comm.BuildCpSearchClause(Session["key_s"].ToString());
 					string sqlwhere=key_s;
 					// Ordering is added only to the row query, because the count query uses
 					// sqlwhere. The "(" opened below is not closed here, so it must be closed

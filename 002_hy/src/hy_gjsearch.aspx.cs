@@ -15,7 +15,7 @@ namespace hy
 	{
 
 		private string sql;
-		private DataAccess.Database cdb=new DataAccess.Database();
+		private WebDataAccess.Database cdb=new WebDataAccess.Database();
 		//查询全局变量
 		private string temp=string.Empty;
 

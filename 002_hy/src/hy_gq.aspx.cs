@@ -83,13 +83,13 @@ namespace hy
 				{
 					if (Request.QueryString["gq_id"]!=null)
 					{
-						DataAccess.Database bs=new DataAccess.Database();
+						WebDataAccess.Database bs=new WebDataAccess.Database();
 						string cname=bs.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["gq_id"])).ToString();
 						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+cname+"</font>发布的供求信息：";
 					}
 					else
 					{
-						DataAccess.Database d=new DataAccess.Database();
+						WebDataAccess.Database d=new WebDataAccess.Database();
 						string one=string.Empty;
 						one += d.selectSZhi("select first_name from tfirst_class where first_id ="+hy1).ToString()+">>>";
 						one += d.selectSZhi("select second_name from tsecond_class where second_id ="+hy2).ToString()+">>>";
@@ -102,7 +102,7 @@ namespace hy
 				{
 					if (Request.QueryString["gq_id"]!=null)
 					{
-						DataAccess.Database bs=new DataAccess.Database();
+						WebDataAccess.Database bs=new WebDataAccess.Database();
 						string cname=bs.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["gq_id"])).ToString();
 						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+cname+"</font>发布的供求信息：";
 					}
@@ -198,8 +198,8 @@ namespace hy
 				else
 				{
 					//分词
-					DataAccess.common cm=new DataAccess.common();
-					string fc=cm.gq_cx(Session["key_s"].ToString());
+					WebDataAccess.common cm=new WebDataAccess.common();
+					string fc=cm.BuildGqSearchClause(Session["key_s"].ToString());
 					string fc1=fc;
 					fc=fc+" order by td.d_order desc,td.add_date desc";
 					//地址搜索加关键字搜索
@@ -225,7 +225,7 @@ namespace hy
 				sql="select  td.d_id,td.d_qname,tg.gq_content,tg.gq_title,tg.gq_id,tg.gq_date from tdw_xx td,tgq tg where td.d_id=tg.d_id and tg.d_id="+SafeId(Request.QueryString["gq_id"]);
 				sqlc="select count(*) from tdw_xx td,tgq tg where td.d_id=tg.d_id and tg.d_id="+SafeId(Request.QueryString["gq_id"]);
 			}
-			DataAccess.Database sqldb = new DataAccess.Database();
+			WebDataAccess.Database sqldb = new WebDataAccess.Database();
 			int offset =(CurrentPage-1)*PageSize;
 			System.Data.DataSet ds =sqldb.createDataSet(sql,"zp",offset,PageSize);
 			if (ViewState["rc"]==null)

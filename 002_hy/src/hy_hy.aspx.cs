@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using DataAccess;
+using WebDataAccess;
 using System.Text.RegularExpressions;
 namespace hy
 {
@@ -281,7 +281,7 @@ namespace hy
 				common cmn=new common();
 				// hy_cx supplies a where-clause fragment. The ordering is appended only to the row
 				// query, because the count query cannot take it.
-				string strwhere = cmn.hy_cx(Session["key_s"].ToString());
+				string strwhere = cmn.BuildDivisionSearchClause(Session["key_s"].ToString());
 				string sqlcount = strwhere;
 				strwhere=strwhere + " order by d_order desc,add_date desc";
 				//如果是类别又是关键词查询

@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
-using DataAccess;
+using WebDataAccess;
 
 namespace hy
 {
@@ -233,7 +233,7 @@ namespace hy
 					{
 						common cmn=new common();
 						//以下是通过关键词而定位
-						string strwhere = cmn.zp_cx(Session["key_s"].ToString());
+						string strwhere = cmn.BuildZpSearchClause(Session["key_s"].ToString());
 						string sqlcount = strwhere;
 					
 						// The ordering is appended only to the row query, because the count query

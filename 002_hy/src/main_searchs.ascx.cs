@@ -24,11 +24,11 @@ namespace hy
 			if(!IsPostBack)
 			{
 				string s=(string)Cache["s"];
-				hxpdb.Database mdb;
+				WebDataAccess.Database mdb;
 				System.Data.SqlClient.SqlDataReader sdr;
 				if (s==null)
 				{ 
-				mdb = new hxpdb.Database();
+				mdb = new WebDataAccess.Database();
 				sdr = mdb.doDataReader("select m_name from tmainsearch");
 				if (sdr.Read()) s +=sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
@@ -39,7 +39,7 @@ namespace hy
 				sdr.Close();
 				Cache.Insert("s",s,new System.Web.Caching.CacheDependency(Server.MapPath("cache.xml")));
 				}
-				hxpdb.Database mmdb = new hxpdb.Database();
+				WebDataAccess.Database mmdb = new WebDataAccess.Database();
 				string[] list = mmdb.fkstring('|',Cache["s"].ToString());
 				for (int i=0;i<list.Length;i++) ((System.Web.UI.WebControls.LinkButton)this.FindControl("LinkButton"+(i+1).ToString())).Text=list[i];
 			}

@@ -58,7 +58,7 @@ namespace hy
 		private void binderdatagrid()
 		{
 			string strConnection = "select * from tbumen where d_id=" + int.Parse(Request.QueryString["id"].Trim());
-			DataAccess.Database dbConnection = new DataAccess.Database();
+			WebDataAccess.Database dbConnection = new WebDataAccess.Database();
 			System.Data.DataSet objDataStudent = dbConnection.createDataSet(strConnection,"bumen");
 			DataGrid1.DataSource = objDataStudent.Tables["bumen"].DefaultView;
 			DataGrid1.DataBind();
@@ -78,11 +78,11 @@ namespace hy
 		private void DataGrid1_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			string strUpdateStudent = "update tbumen set b_name=@b_name,b_tel=@b_tel where b_id=@b_id";
-			DataAccess.Parameters parm = new DataAccess.Parameters();
+			WebDataAccess.Parameters parm = new WebDataAccess.Parameters();
 			parm.Add("@b_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
 			parm.Add("@b_name",((TextBox)(DataGrid1.Items[e.Item.ItemIndex].Cells[1].Controls[0])).Text);
 			parm.Add("@b_tel",((TextBox)(DataGrid1.Items[e.Item.ItemIndex].Cells[2].Controls[0])).Text);
-			DataAccess.Database dbStudent = new DataAccess.Database();
+			WebDataAccess.Database dbStudent = new WebDataAccess.Database();
 			dbStudent.doNonQuery(strUpdateStudent,parm);
 			
 			DataGrid1.EditItemIndex = -1;
@@ -93,9 +93,9 @@ namespace hy
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			string delSTU = "delete from tbumen where b_id=@b_id";
-			DataAccess.Parameters parmSTU = new DataAccess.Parameters();
+			WebDataAccess.Parameters parmSTU = new WebDataAccess.Parameters();
 			parmSTU.Add("@b_id",e.Item.Cells[0].Text); 
-			DataAccess.Database dbStudent = new DataAccess.Database();
+			WebDataAccess.Database dbStudent = new WebDataAccess.Database();
 			dbStudent.doNonQuery(delSTU,parmSTU);
 			
 			parmSTU.Clear();
@@ -113,8 +113,8 @@ namespace hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			string addSql = "insert into tbumen(d_id,b_name,b_tel) values(@d_id,@b_name,@b_tel)";
-			DataAccess.Database dbConnect = new DataAccess.Database();
-			DataAccess.Parameters parm = new DataAccess.Parameters();
+			WebDataAccess.Database dbConnect = new WebDataAccess.Database();
+			WebDataAccess.Parameters parm = new WebDataAccess.Parameters();
 			parm.Add("@d_id",Request.QueryString["id"].Trim());
 			parm.Add("@b_name",departmentNameBox.Text.Trim());
 			parm.Add("@b_tel",txttel.Text.Trim());

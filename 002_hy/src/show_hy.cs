@@ -67,7 +67,7 @@ namespace hy
 		private void checkBumen(string id)
 		{
 			string sqlConnect = "select * from tbumen where d_id=" + id;
-			DataAccess.Database dbConnect = new DataAccess.Database();
+			WebDataAccess.Database dbConnect = new WebDataAccess.Database();
 			System.Data.SqlClient.SqlDataReader objDataReader = dbConnect.doDataReader(sqlConnect);
 			if(objDataReader.HasRows)
 			{
@@ -81,7 +81,7 @@ namespace hy
 		private void checkGg(string id)
 		{
 			string sqlConnect = "select gg_image,gg_content from tgg where d_id=" + id;
-			DataAccess.Database dbConnect = new DataAccess.Database();
+			WebDataAccess.Database dbConnect = new WebDataAccess.Database();
 			System.Data.SqlClient.SqlDataReader objDataReader = dbConnect.doDataReader(sqlConnect);
 			if(objDataReader.Read())
 			{
@@ -99,13 +99,13 @@ namespace hy
 			try
 			{
 				string id = int.Parse(Request.QueryString["id"].Trim()).ToString();
-				DataAccess.Parameters parm = new DataAccess.Parameters();
+				WebDataAccess.Parameters parm = new WebDataAccess.Parameters();
 				parm.Add("@tn","tdw_xx");
 
 
 				parm.Add("@tw"," where d_id=" + id);
 
-				DataAccess.Database dbConnect = new DataAccess.Database();
+				WebDataAccess.Database dbConnect = new WebDataAccess.Database();
 				System.Data.SqlClient.SqlDataReader objDataReader = dbConnect.doFProcedure("cxt",parm);
 				if(objDataReader.Read())
 				{

@@ -35,7 +35,7 @@ namespace hy
 		}
 		#endregion
 		private string p;
-		DataAccess.Database cdb = new DataAccess.Database();
+		WebDataAccess.Database cdb = new WebDataAccess.Database();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{

@@ -34,7 +34,7 @@ namespace hy
             if (!IsPostBack)
             {
                 string sql = "select * from tfirst_class";
-                DataAccess.Database db = new DataAccess.Database();
+                WebDataAccess.Database db = new WebDataAccess.Database();
                 SqlDataReader sdr = db.doDataReader(sql);
                 ClassDropDown.DataSource = sdr;
                 ClassDropDown.DataValueField = "first_id";
@@ -42,7 +42,7 @@ namespace hy
                 ClassDropDown.DataBind();
                 sdr.Close();
                 string strId = Request.QueryString["id"];
-                DataAccess.common comm = new DataAccess.common();
+                WebDataAccess.common comm = new WebDataAccess.common();
                 comm.getDdlId(strId, ClassDropDown);
                 sql = "select first_name from tfirst_class where first_id=" + Convert.ToInt32(ClassDropDown.SelectedValue);
                 txtsecondClass.Text = db.selectSZhi(sql).ToString();
@@ -51,18 +51,18 @@ namespace hy
 
         protected void ddl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             string sql = "select first_name from tfirst_class where first_id=" + Convert.ToInt32(ClassDropDown.SelectedValue);
             txtsecondClass.Text = db.selectSZhi(sql).ToString();
         }
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             int firstId = Convert.ToInt32(ClassDropDown.SelectedValue);
             string firstName = txtsecondClass.Text;
             string sql = "update tfirst_class set first_name=@first_name where first_id=@first_id";
-            DataAccess.Parameters p = new DataAccess.Parameters();
+            WebDataAccess.Parameters p = new WebDataAccess.Parameters();
             p.Add("@first_id", firstId.ToString());
             p.Add("@first_name", firstName);
             db.doNonQuery(sql, p);

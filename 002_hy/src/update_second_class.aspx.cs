@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 namespace hy
 {
 	/// <summary>
@@ -75,7 +75,7 @@ namespace hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//一级id
-			DataAccess.Database adb=new Database();
+			WebDataAccess.Database adb=new Database();
 			string firstid=ddl1.SelectedValue;
 			string secondclass=txtsecondClass.Text;
 			int secondid=Convert.ToInt32(Request.QueryString["id"]);

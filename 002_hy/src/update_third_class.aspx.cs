@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 namespace hy
 {
 	/// <summary>
@@ -68,7 +68,7 @@ namespace hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//二级id
-			DataAccess.Database adb=new Database();
+			WebDataAccess.Database adb=new Database();
 			string secondid=ddl1.SelectedValue;
 			string thirdclass=txtsecondClass.Text;
 			int thirdid=Convert.ToInt32(Request.QueryString["id"]);

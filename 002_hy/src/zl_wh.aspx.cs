@@ -58,7 +58,7 @@ namespace hy
 			{
 				if(Request.IsAuthenticated)
 				{
-					DataAccess.DataOperations dwLogin = new DataAccess.DataOperations();
+					WebDataAccess.OrganizationOperations dwLogin = new WebDataAccess.OrganizationOperations();
 					System.Collections.Hashtable parmsID = dwLogin.userLogin(this.Context.User.Identity.Name);
 					Session["userid"] = parmsID["@userid"].ToString();
 				}
@@ -72,7 +72,7 @@ namespace hy
 
 		private void binderDdlAddress(int i)
 		{
-			DataAccess.Database dbdwInfoConnect = new DataAccess.Database();
+			WebDataAccess.Database dbdwInfoConnect = new WebDataAccess.Database();
 			string dwInfoSql = "select * from taddress";
 			ddladdress.DataSource = dbdwInfoConnect.createDataSet(dwInfoSql).Tables[0].DefaultView;
 			ddladdress.DataTextField = "a_name";
@@ -84,7 +84,7 @@ namespace hy
 		private void binder()
 		{
 			string strdwInfo = "select * from tdw_xx where d_id=" + Session["userid"].ToString();
-			DataAccess.Database dbdwInfoConnect = new DataAccess.Database();
+			WebDataAccess.Database dbdwInfoConnect = new WebDataAccess.Database();
 			System.Data.SqlClient.SqlDataReader dwDataReader = dbdwInfoConnect.doDataReader(strdwInfo);
 			if(dwDataReader.Read())
 			{
@@ -112,7 +112,7 @@ namespace hy
 		}
 		private void su_Click(object sender, System.EventArgs e)
 		{
-			DataAccess.UserAccount dwInfo = new DataAccess.UserAccount();
+			WebDataAccess.Organization dwInfo = new WebDataAccess.Organization();
 			dwInfo.d_id = Convert.ToInt16(companyIdLabel.Text.Trim());
 			dwInfo.d_qname = txtDqname.Text.Trim();
 			dwInfo.d_addr = txtadr.Text.Trim();
@@ -132,7 +132,7 @@ namespace hy
 			dwInfo.second_id = Convert.ToInt32(((hy.usercontrol.hangye)this.FindControl("hangye1")).second);
 			dwInfo.third_id = Convert.ToInt32(((hy.usercontrol.hangye)this.FindControl("hangye1")).third);
 			dwInfo.a_id = ddladdress.SelectedValue;
-			DataAccess.DataOperations dwInfoChange = new DataAccess.DataOperations();
+			WebDataAccess.OrganizationOperations dwInfoChange = new WebDataAccess.OrganizationOperations();
 			dwInfoChange.dw_update1(dwInfo);
 			binder();
 			Response.Write("<script>alert('操作成功')</script>");

@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 
 namespace hy.admin_hy
 {
@@ -18,7 +18,7 @@ namespace hy.admin_hy
 		protected System.Web.UI.HtmlControls.HtmlGenericControl message;
 		protected System.Web.UI.WebControls.DataGrid dgAddress;
 
-		private DataAccess.Database cdb=new DataAccess.Database();
+		private WebDataAccess.Database cdb=new WebDataAccess.Database();
 		private string sql;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -71,7 +71,7 @@ namespace hy.admin_hy
 		private void addAname()
 		{
 			sql="insert into taddress(a_name) values(@a_name)";
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			ps.Add("@a_name",a_name.Text.Trim());
 			cdb.doNonQuery(sql,ps);
 			Response.Write("<script>alert('加入成功')</script>");
@@ -82,7 +82,7 @@ namespace hy.admin_hy
 		private bool checkAname(string n)
 		{
 			sql="select count(*) from taddress where a_name=@a_name";
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			ps.Add("@a_name",a_name.Text.Trim());
 			
 			int i=Convert.ToInt16(cdb.selectSZhi(sql,ps));
@@ -116,7 +116,7 @@ namespace hy.admin_hy
 		private void dgAddress_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			sql="update taddress set a_name=@a_name where a_id=@a_id";
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			ps.Add("@a_name",((TextBox)e.Item.Cells[1].Controls[0]).Text.Trim());
 			ps.Add("@a_id",e.Item.Cells[0].Text.ToString());
 			cdb.doNonQuery(sql,ps);
@@ -133,7 +133,7 @@ namespace hy.admin_hy
 		private void dgAddress_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			sql="delete from taddress where a_id=@a_id";
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 		
 			ps.Add("@a_id",e.Item.Cells[0].Text.ToString());
 			cdb.doNonQuery(sql,ps);

@@ -8,7 +8,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 
 namespace hy.admin_hy
 {
@@ -66,7 +66,7 @@ namespace hy.admin_hy
 			string f=p_photo.PostedFile.FileName;
 			string photoname=System.IO.Path.GetFileName(f.Substring(f.LastIndexOf("\\")+1));
 			common cm=new common() ;
-			photoname=cm.d+"_"+photoname ;
+			photoname=cm.get_d()+"_"+photoname ;
 			string extname=f.Substring(f.LastIndexOf(".")+1);
 
 			
@@ -81,14 +81,14 @@ namespace hy.admin_hy
 			
 			string sql="insert into tcp(d_id,cp_title,cp_content,cp_photo,flag) values(@d_id,@cp_title," + 
 				"@cp_content,@cp_photo,@flag)";
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			ps.Add("@d_id",d_id.Text.Trim());
 			ps.Add("@cp_title",cptitle.Text.Trim()); 
 			ps.Add("@cp_content",txtCpContent.Text.Trim());
 			ps.Add("@cp_photo",photoname);
 			ps.Add("@flag",ddlFlag.SelectedValue);
 
-			DataAccess.Database cdb=new DataAccess.Database();
+			WebDataAccess.Database cdb=new WebDataAccess.Database();
 			cdb.doNonQuery(sql,ps);
 			ps.Clear();
 
@@ -111,7 +111,7 @@ namespace hy.admin_hy
 			if(key.Text!=string.Empty)
 			{
 				common cm=new common();
-				System.Collections.ArrayList al=cm.hxp_hp(key.Text);
+				System.Collections.ArrayList al=cm.SplitKeywords(key.Text);
 				string tiaojian=string.Empty;
 				StringBuilder strB=new StringBuilder();
 				for(int i=0;i<al.Count;i++)
@@ -134,7 +134,7 @@ namespace hy.admin_hy
 				}
 				string s=strB.Append(tiaojian).Remove(0,5).ToString();
 				string sql="select d_id,d_zy from tdw_xx where " + s;
-				DataAccess.Database cdb=new Database();
+				WebDataAccess.Database cdb=new Database();
 				SqlDataReader drd=cdb.doDataReader(sql);
 				string returnstring=string.Empty;
 				while(drd.Read ())

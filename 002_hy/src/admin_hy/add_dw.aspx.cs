@@ -5,7 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 using System.Web.Security;
 namespace hy.admin_hy
 {
@@ -68,7 +68,7 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 		//加入单位的操作
 		private void ozc()
 		{
-			DataAccess.UserAccount cdw=new UserAccount();
+			WebDataAccess.Organization cdw=new Organization();
 			cdw.d_name=txtname.Text.Trim();
 			cdw.d_pwd=FormsAuthentication.HashPasswordForStoringInConfigFile(txtpwd.Text.Trim(),"sha1");
 			cdw.d_da=pwda.Text.Trim();
@@ -93,13 +93,13 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 			cdw.third_id=Convert.ToInt32(((hy.usercontrol.hangye)this.FindControl("hangye1")).third);
 			cdw.a_id=ddladdress.SelectedValue;
 
-			DataAccess.DataOperations cd=new DataOperations();
-			cd.dw_z(cdw);
+			WebDataAccess.OrganizationOperations cd=new OrganizationOperations();
+			cd.AddOrganization(cdw);
 		}
 
 		private void binderDdlAddress()
 		{
-			DataAccess.Database db=new Database();
+			WebDataAccess.Database db=new Database();
 			string sql="select * from taddress";
 			ddladdress.DataSource=db.createDataSet(sql).Tables[0].DefaultView;
 			ddladdress.DataTextField="a_name";
@@ -133,7 +133,7 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 
 		private void checkuser_Click(object sender, System.EventArgs e)
 		{
-			DataOperations op=new DataOperations();
+			OrganizationOperations op=new OrganizationOperations();
 			if(op.check_k(txtname.Text.Trim()))
 			{
 				errmessage.Text="用户名不能为空";
@@ -153,7 +153,7 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 
 		private void NextStepButton_Click(object sender, System.EventArgs e)
 		{
-			DataOperations op=new DataOperations();
+			OrganizationOperations op=new OrganizationOperations();
 			if(!op.check_ku(txtname.Text.Trim()))
 			{
 				(((Panel)this.FindControl("preg2"))).Visible=false;
@@ -170,7 +170,7 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 		{
 			ozc();
 			
-			DataOperations op=new DataOperations();
+			OrganizationOperations op=new OrganizationOperations();
 			Database cdb=new Database();
 
 			Hashtable hs=op.userLogin(txtname.Text.Trim());
@@ -183,7 +183,7 @@ for(int i=0;i<	Convert.ToInt16(ViewState["count"]);i++)
 			
 				
 				string sql="insert into tbumen(d_id,b_name,b_tel) values(@d_id,@b_name,@b_tel)";
-				DataAccess.Parameters ps = new Parameters();
+				WebDataAccess.Parameters ps = new Parameters();
 				ps.Add("@d_id",hs["@userid"].ToString());
 				ps.Add("@b_name",name);
 				ps.Add("@b_tel",tel);

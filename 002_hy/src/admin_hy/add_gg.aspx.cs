@@ -8,7 +8,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 
 namespace hy.admin_hy
 {
@@ -68,7 +68,7 @@ namespace hy.admin_hy
 			if(key.Text!=string.Empty)
 			{
 				common cm=new common();
-				System.Collections.ArrayList al=cm.hxp_hp(key.Text);
+				System.Collections.ArrayList al=cm.SplitKeywords(key.Text);
 				string tiaojian=string.Empty;
 
 				StringBuilder strB=new StringBuilder();
@@ -92,7 +92,7 @@ namespace hy.admin_hy
 				}
 				string s=strB.Append(tiaojian).Remove(0,5).ToString();
 				string sql="select d_id,d_zy from tdw_xx where " + s;
-				DataAccess.Database cdb=new Database();
+				WebDataAccess.Database cdb=new Database();
 				SqlDataReader drd=cdb.doDataReader(sql);
 				string returnstring=string.Empty;
 				while(drd.Read ())
@@ -146,7 +146,7 @@ namespace hy.admin_hy
 			else
 				filename="hxp";
 			
-			DataAccess.Parameters ps=new DataAccess.Parameters();
+			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			string sql="insert into tgg(d_id,gg_image,gg_content,gg_date,gg_order,gg_flag,gg_key) values(@d_id,"+
 				"@gg_image,@gg_content,@gg_date,@gg_order,@gg_flag,@gg_key)";
 
@@ -162,7 +162,7 @@ namespace hy.admin_hy
 			ps.Add("@gg_order",gg_order.Text);
 			ps.Add("@gg_flag",gg_flag.SelectedValue.ToString());
 			ps.Add("@gg_key",ggkey.Text);
-			DataAccess.Database cdb=new Database();
+			WebDataAccess.Database cdb=new Database();
 			cdb.doNonQuery(sql,ps);
 			ps.Clear();
 

@@ -49,8 +49,8 @@ namespace hy.admin_hy
 		{
 			try
 			{
-				DataAccess.Database db=new DataAccess.Database();
-				DataAccess.Parameters main = new DataAccess.Parameters();
+				WebDataAccess.Database db=new WebDataAccess.Database();
+				WebDataAccess.Parameters main = new WebDataAccess.Parameters();
 				main.Add("@d_id",txtDid.Text.Trim());
 				main.Add("@b_name",txtBname.Text.Trim());
 				main.Add("@b_tel",txtBtel.Text.Trim());

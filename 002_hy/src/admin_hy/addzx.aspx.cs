@@ -65,8 +65,8 @@ namespace hy.admin_hy
 		{
 			if(key.Text!=String.Empty)
 			{
-				DataAccess.common c=new DataAccess.common();
-				ArrayList str=c.draralia_hp(key.Text);
+				WebDataAccess.common c=new WebDataAccess.common();
+				ArrayList str=c.SplitKeywords(key.Text);
 				string str_end=String.Empty;
 				StringBuilder sb=new StringBuilder();
 				for(int i=0;i<str.Count;i++)
@@ -89,7 +89,7 @@ namespace hy.admin_hy
 				}
 				string myWhere=sb.Append(str_end).Remove(0,5).ToString();
 				string sql="select d_id,d_zy from tdw_xx where "+myWhere;
-				DataAccess.Database db=new DataAccess.Database();
+				WebDataAccess.Database db=new WebDataAccess.Database();
 				SqlDataReader dr=db.doDataReader(sql);
 				string str_id=String.Empty;
 				while(dr.Read())
@@ -107,12 +107,12 @@ namespace hy.admin_hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			string sql="insert into tzx(d_id,zx_title,zx_content,flag) values(@d_id,@zx_title,@zx_content,@flag)";
-			DataAccess.Parameters main = new  DataAccess.Parameters();
+			WebDataAccess.Parameters main = new  WebDataAccess.Parameters();
 			main.Add("@d_id",d_id.Text.Trim());
 			main.Add("@zx_title",zxtitle.Text.Trim());
 			main.Add("@zx_content",txtZxContent.Text.Trim());
 			main.Add("@flag",ddlFlag.SelectedValue);
-			DataAccess.Database db=new DataAccess.Database();
+			WebDataAccess.Database db=new WebDataAccess.Database();
 			db.doNonQuery(sql,main);
 			main.Clear();
 			Response.Write("<script>alert('加入成功')</script>");

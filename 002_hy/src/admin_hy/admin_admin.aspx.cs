@@ -16,7 +16,7 @@ namespace hy.admin_hy
 		protected System.Web.UI.WebControls.TextBox d_pwdc;
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
 		protected System.Web.UI.WebControls.TextBox d_name;
-		DataAccess.Database cdb=new DataAccess.Database();
+		WebDataAccess.Database cdb=new WebDataAccess.Database();
 	
 		string sql;
 
@@ -65,8 +65,8 @@ namespace hy.admin_hy
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			DataAccess.common d=new  DataAccess.common();
-			DataAccess.DataOperations odw=new DataAccess.DataOperations();
+			WebDataAccess.common d=new  WebDataAccess.common();
+			WebDataAccess.OrganizationOperations odw=new WebDataAccess.OrganizationOperations();
 			
 			if(odw.check_ku(d_name.Text.Trim())==true)
 			{
@@ -86,11 +86,11 @@ namespace hy.admin_hy
 							Label1.Text="您有的资料输入不完整!";
 						else
 						{
-							DataAccess.UserAccount md=new DataAccess.UserAccount();
+							WebDataAccess.Organization md=new WebDataAccess.Organization();
 							md.d_name=d_name.Text.Trim();
 							md.d_pwd=FormsAuthentication.HashPasswordForStoringInConfigFile(d_pwd.Text.Trim(),"sha1");
 							md.d_q=Convert.ToInt32(d_q.Text.Trim());
-							DataAccess.DataOperations o=new DataAccess.DataOperations();
+							WebDataAccess.OrganizationOperations o=new WebDataAccess.OrganizationOperations();
 							o.dw_admin(md);
 							Response.Write("<script>alert('加入成功')</script>");
 							bindAdmin();
@@ -122,7 +122,7 @@ namespace hy.admin_hy
 		private void DataGrid1_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			sql="update tdw_xx set d_q=@d_q,d_pwd=@d_pwd where d_id=@d_id";
-			DataAccess.Parameters main = new DataAccess.Parameters();
+			WebDataAccess.Parameters main = new WebDataAccess.Parameters();
 			main.Add("@d_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
 
 			////处理修改密码问题
@@ -142,7 +142,7 @@ namespace hy.admin_hy
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			sql="delete from  tdw_xx where d_id=@d_id";
-			DataAccess.Parameters main = new DataAccess.Parameters();
+			WebDataAccess.Parameters main = new WebDataAccess.Parameters();
 			main.Add("@d_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
 			cdb.doNonQuery(sql,main);
 			Response.Write("<script>alert('操作成功')</script>");

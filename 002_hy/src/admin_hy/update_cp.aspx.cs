@@ -58,7 +58,7 @@ namespace hy.admin_hy
         void bindCp(string id)
         {
             string ss = "select * from tcp where cp_id=" + Convert.ToInt32(id);
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(ss);
             if (sdr.Read())
             {
@@ -73,12 +73,12 @@ namespace hy.admin_hy
 
             if (key.Text != string.Empty)
             {
-                DataAccess.common hp = new DataAccess.common();
+                WebDataAccess.common hp = new WebDataAccess.common();
                 ArrayList ar;
                 String closing = String.Empty;
                 System.Text.StringBuilder s = new System.Text.StringBuilder();
-                DataAccess.Parameters p = new DataAccess.Parameters();
-                ar = hp.hxp_hp(key.Text);
+                WebDataAccess.Parameters p = new WebDataAccess.Parameters();
+                ar = hp.SplitKeywords(key.Text);
                 for (int i = 0; i < ar.Count; i++)
                 {
                     string k = "@k" + i.ToString();
@@ -103,7 +103,7 @@ namespace hy.admin_hy
                 string where = s.Append(closing).Remove(0, 5).ToString();
                 string sql = "select d_id,d_zy from tdw_xx where " + where;
 
-                DataAccess.Database db = new DataAccess.Database();
+                WebDataAccess.Database db = new WebDataAccess.Database();
                 SqlDataReader sdr = db.doDataReader(sql, p);
                 string html = String.Empty;
                 while (sdr.Read())
@@ -123,9 +123,9 @@ namespace hy.admin_hy
         protected void Button3_Click(object sender, EventArgs e)
         {
             string sql = "select * from tcp where d_id=@d_id";
-            DataAccess.Parameters ap = new DataAccess.Parameters();
+            WebDataAccess.Parameters ap = new WebDataAccess.Parameters();
             ap.Add("@d_id", CompanyIdBox.Text.Trim());
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(sql, ap);
             string html = String.Empty;
             while (sdr.Read())
@@ -146,7 +146,7 @@ namespace hy.admin_hy
         protected void Button4_Click(object sender, EventArgs e)
         {
             string sql;
-            DataAccess.Parameters p = new DataAccess.Parameters();
+            WebDataAccess.Parameters p = new WebDataAccess.Parameters();
             if (p_photo.PostedFile.FileName == null || p_photo.PostedFile.FileName.Length == 0)
             {
                 sql = "update tcp set cp_title=@cp_title,cp_content=@cp_content,flag=@flag where cp_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
@@ -164,16 +164,16 @@ namespace hy.admin_hy
                 p.Add("@cp_photo", str);
 
             }
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             db.doNonQuery(sql, p);
             p.Clear();
             Response.Write("<script>alert('修改成功')</script>");
         }
         string postFile(string id)
         {
-            DataAccess.common comm = new DataAccess.common();
+            WebDataAccess.common comm = new WebDataAccess.common();
             string sql = "select cp_photo from tcp where cp_id=" + Convert.ToInt32(id);
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             string str_dblp = db.selectSZhi(sql).ToString();
             string fileName;
             if (str_dblp == "hxp")
@@ -181,7 +181,7 @@ namespace hy.admin_hy
 
                 string f = p_photo.PostedFile.FileName;
                 fileName = f.Substring(f.LastIndexOf("\\") + 1);
-                fileName = comm.d + "_" + fileName;
+                fileName = comm.get_d() + "_" + fileName;
             }
             else
                 fileName = str_dblp;
@@ -192,7 +192,7 @@ namespace hy.admin_hy
         protected void Button1_Click(object sender, EventArgs e)
         {
             string sql = "delete from tcp where cp_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             db.doNonQuery(sql);
             Panel1.Visible = false;
         }

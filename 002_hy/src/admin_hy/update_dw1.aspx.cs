@@ -64,7 +64,7 @@ namespace hy.admin_hy
         }
         void binderDdlAddress(int i)
         {
-            DataAccess.Database comdb = new DataAccess.Database();
+            WebDataAccess.Database comdb = new WebDataAccess.Database();
             string sql1 = "select * from taddress";
             ddladdress.DataSource = comdb.createDataSet(sql1).Tables[0].DefaultView;
             ddladdress.DataTextField = "a_name";
@@ -80,7 +80,7 @@ namespace hy.admin_hy
 
             //显示解这日期
             string sqljj = "select jj_date from tdw_xx where d_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
-            DataAccess.Database jjdb = new DataAccess.Database();
+            WebDataAccess.Database jjdb = new WebDataAccess.Database();
             DateTime dt1 = Convert.ToDateTime(jjdb.selectSZhi(sqljj));
             DateTime dt2 = System.DateTime.Now;
             if (dt1 > dt2)
@@ -89,7 +89,7 @@ namespace hy.admin_hy
                 jjdate.Text = dt1.ToString();
             }
 
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(sql);
             if (sdr.Read())
             {
@@ -129,12 +129,12 @@ namespace hy.admin_hy
 
             if (key.Text != string.Empty)
             {
-                DataAccess.common hp = new DataAccess.common();
+                WebDataAccess.common hp = new WebDataAccess.common();
                 ArrayList ar;
                 String closing = String.Empty;
                 System.Text.StringBuilder s = new System.Text.StringBuilder();
-                DataAccess.Parameters p = new DataAccess.Parameters();
-                ar = hp.hxp_hp(key.Text);
+                WebDataAccess.Parameters p = new WebDataAccess.Parameters();
+                ar = hp.SplitKeywords(key.Text);
                 for (int i = 0; i < ar.Count; i++)
                 {
                     string k = "@k" + i.ToString();
@@ -159,7 +159,7 @@ namespace hy.admin_hy
                 string where = s.Append(closing).Remove(0, 5).ToString();
                 string sql = "select d_id,d_zy from tdw_xx where " + where;
 
-                DataAccess.Database db = new DataAccess.Database();
+                WebDataAccess.Database db = new WebDataAccess.Database();
                 SqlDataReader sdr = db.doDataReader(sql, p);
                 string html = String.Empty;
                 while (sdr.Read())
@@ -185,7 +185,7 @@ namespace hy.admin_hy
 
         protected void su_Click(object sender, EventArgs e)
         {
-            DataAccess.UserAccount comdw = new DataAccess.UserAccount();
+            WebDataAccess.Organization comdw = new WebDataAccess.Organization();
             comdw.d_id = Convert.ToInt16(CompanyIdLabel.Text.Trim());
             comdw.d_da = AgentPasswordBox.Text.Trim();
             comdw.d_wen = CompanyPasswordBox.Text.Trim();
@@ -207,7 +207,7 @@ namespace hy.admin_hy
             comdw.second_id = Convert.ToInt32(((usercontrol.hangye)this.FindControl("hangye1")).second);
             comdw.third_id = Convert.ToInt32(((usercontrol.hangye)this.FindControl("hangye1")).third);
             comdw.a_id = ddladdress.SelectedValue;
-            DataAccess.DataOperations opdw = new DataAccess.DataOperations();
+            WebDataAccess.OrganizationOperations opdw = new WebDataAccess.OrganizationOperations();
             opdw.dw_update(comdw);
             binder();
             Response.Write("<script>alert('操作成功')</script>");
@@ -217,8 +217,8 @@ namespace hy.admin_hy
         protected void Button1_Click(object sender, EventArgs e)
         {
             string sql = "delete from tdw_xx where d_id=@d_id";
-            DataAccess.Database db = new DataAccess.Database();
-            DataAccess.Parameters p = new DataAccess.Parameters();
+            WebDataAccess.Database db = new WebDataAccess.Database();
+            WebDataAccess.Parameters p = new WebDataAccess.Parameters();
             p.Add("@d_id", CompanyIdLabel.Text.Trim());
             db.doNonQuery(sql, p);
             p.Clear();

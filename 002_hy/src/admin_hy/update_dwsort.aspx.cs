@@ -15,7 +15,7 @@ namespace hy.admin_hy
         protected Button Button1;
         protected HtmlForm Form1;
         protected TextBox jj_date;
-        DataAccess.Database cdb = new DataAccess.Database();
+        WebDataAccess.Database cdb = new WebDataAccess.Database();
         private string sql;
 
         protected override void OnInit(EventArgs e)
@@ -33,7 +33,7 @@ namespace hy.admin_hy
             if (!IsPostBack)
             {
                 sql = "select d_order,jj_date from tdw_xx where d_id=@d_id";
-                DataAccess.Parameters p = new DataAccess.Parameters();
+                WebDataAccess.Parameters p = new WebDataAccess.Parameters();
                 p.Add("@d_id", Request.QueryString["id"].Trim());
                 SqlDataReader sdr = cdb.doDataReader(sql, p);
                 if (sdr.Read())
@@ -49,7 +49,7 @@ namespace hy.admin_hy
         protected void Button1_Click(object sender, EventArgs e)
         {
             sql = "update tdw_xx set d_order=@d_order,jj_date=@jj_date where d_id=@d_id";
-            DataAccess.Parameters p = new DataAccess.Parameters();
+            WebDataAccess.Parameters p = new WebDataAccess.Parameters();
             p.Add("@d_order", txtSort.Text.Trim());
             p.Add("@d_id", Request.QueryString["id"].Trim());
             p.Add("@jj_date", jj_date.Text);

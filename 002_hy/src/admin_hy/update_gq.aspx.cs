@@ -56,7 +56,7 @@ namespace hy.admin_hy
         void bindGq(string id)
         {
             string ss = "select * from tgq where gq_id=" + Convert.ToInt32(id);
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(ss);
             if (sdr.Read())
             {
@@ -71,12 +71,12 @@ namespace hy.admin_hy
 
             if (key.Text != string.Empty)
             {
-                DataAccess.common comm = new DataAccess.common();
+                WebDataAccess.common comm = new WebDataAccess.common();
                 ArrayList al;
                 string closing = String.Empty;
                 System.Text.StringBuilder s = new System.Text.StringBuilder();
-                DataAccess.Parameters p = new DataAccess.Parameters();
-                al = comm.hxp_hp(this.key.Text);
+                WebDataAccess.Parameters p = new WebDataAccess.Parameters();
+                al = comm.SplitKeywords(this.key.Text);
                 for (int i = 0; i < al.Count; i++)
                 {
                     string k = "@k" + i.ToString();
@@ -101,7 +101,7 @@ namespace hy.admin_hy
                 string where = s.Append(closing).Remove(0, 5).ToString();
                 string sql = "select d_id,d_zy from tdw_xx where " + where;
 
-                DataAccess.Database db = new DataAccess.Database();
+                WebDataAccess.Database db = new WebDataAccess.Database();
                 SqlDataReader sdr = db.doDataReader(sql, p);
                 string html = String.Empty;
                 while (sdr.Read())
@@ -121,9 +121,9 @@ namespace hy.admin_hy
         protected void Button3_Click(object sender, EventArgs e)
         {
             string sql = "select * from tgq where d_id=@d_id";
-            DataAccess.Parameters ap = new DataAccess.Parameters();
+            WebDataAccess.Parameters ap = new WebDataAccess.Parameters();
             ap.Add("@d_id", CompanyIdBox.Text.Trim());
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(sql, ap);
             string html = String.Empty;
             while (sdr.Read())
@@ -144,13 +144,13 @@ namespace hy.admin_hy
         protected void Button4_Click(object sender, EventArgs e)
         {
             string sql;
-            DataAccess.Parameters p = new DataAccess.Parameters();
+            WebDataAccess.Parameters p = new WebDataAccess.Parameters();
             sql = "update tgq set gq_title=@gq_title,gq_content=@gq_content,flag=@flag where gq_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
             p.Add("@gq_title", txtGqTitle.Text.Trim());
             p.Add("@gq_content", txtGqContent.Text.Trim());
             p.Add("@flag", ddlFlag.SelectedValue);
 
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             db.doNonQuery(sql, p);
             p.Clear();
             Response.Write("<script>alert('修改成功')</script>");
@@ -158,7 +158,7 @@ namespace hy.admin_hy
         protected void Button1_Click(object sender, EventArgs e)
         {
             string sql = "delete from tgq where gq_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
-            DataAccess.Database db = new DataAccess.Database();
+            WebDataAccess.Database db = new WebDataAccess.Database();
             db.doNonQuery(sql);
             Panel1.Visible = false;
         }

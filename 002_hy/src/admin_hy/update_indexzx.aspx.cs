@@ -5,7 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 namespace hy.admin_hy
 {
 	/// <summary>
@@ -48,7 +48,7 @@ namespace hy.admin_hy
 		}
 		#endregion
 
-        private DataAccess.Database cdb=new Database();
+        private WebDataAccess.Database cdb=new Database();
         private string sql;
 
 		private void bindData()

@@ -8,7 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using DataAccess;
+using WebDataAccess;
 namespace hy.admin_hy
 {
 	/// <summary>
@@ -66,9 +66,9 @@ namespace hy.admin_hy
             {
                 string searchstr=key.Text;
 
-                DataAccess.common hc=new common();
+                WebDataAccess.common hc=new common();
 
-                ArrayList array=hc.hxp_hp(searchstr);
+                ArrayList array=hc.SplitKeywords(searchstr);
                 searchstr=string.Empty;
 
 

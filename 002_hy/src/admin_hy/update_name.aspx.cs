@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 using System.Data.SqlClient;
 namespace hy.admin_hy
 {
@@ -59,7 +59,7 @@ namespace hy.admin_hy
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//相当于服务器上验证
-			DataOperations  docheck=new DataAccess.DataOperations();
+			OrganizationOperations  docheck=new WebDataAccess.OrganizationOperations();
 			if (docheck.check_ku(txtname.Text.Trim()))
 			{
 				errmessage.Text="用户名已经存在，请重新选择您的用户名";
@@ -85,7 +85,7 @@ namespace hy.admin_hy
 
 		private void checkuser_Click(object sender, System.EventArgs e)
 		{
-			DataAccess.DataOperations  docheck=new DataAccess.DataOperations();
+			WebDataAccess.OrganizationOperations  docheck=new WebDataAccess.OrganizationOperations();
 			if (docheck.check_k(txtname.Text.Trim()))
 			{
 				errmessage.Text="用户名不能为空";

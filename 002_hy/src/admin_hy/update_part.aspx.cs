@@ -5,7 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 using System.Data.SqlClient;
 namespace hy.admin_hy
 {
@@ -118,7 +118,7 @@ namespace hy.admin_hy
 			string Sql="insert into tbumen(d_id,b_name,b_tel) values(@d_id,@b_name,@b_tel)";
 			Database DB=new Database();
 			
-			DataAccess.Parameters ps=new Parameters();
+			WebDataAccess.Parameters ps=new Parameters();
 			
 			ps.Add("@d_id",Request.QueryString["id"].Trim());
 			ps.Add("@b_name",departmentNameBox.Text.Trim());

@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DataAccess;
+using WebDataAccess;
 using DXControls;
 
 namespace hy.admin_hy
@@ -108,9 +108,9 @@ namespace hy.admin_hy
 		{
 			if(this.key.Text!=string.Empty)
 			{
-				DataAccess.common com=new common();
+				WebDataAccess.common com=new common();
 				//获取关键词语段
-				ArrayList al=com.draralia_hp(key.Text);//al是存放切分之后的语段
+				ArrayList al=com.SplitKeywords(key.Text);//al是存放切分之后的语段
 				string temp_k=string.Empty;
 				System.Text.StringBuilder sb=new System.Text.StringBuilder();//用来构建sql语句
 				Parameters ps=new Parameters();

@@ -17,7 +17,7 @@ namespace hy.admin_hy
 		private string sql;
 		private string photo;
 		private string id;
-		DataAccess.Database cdb=new DataAccess.Database();
+		WebDataAccess.Database cdb=new WebDataAccess.Database();
 		protected System.Web.UI.WebControls.Button Button2;
 
 	
@@ -70,7 +70,7 @@ namespace hy.admin_hy
 						nn=id+"_"+nn;
 						//向数据库加入文件名记录
 						sql="update tgg set gg_image=@gg_image where gg_id="+id;
-						DataAccess.Parameters ps=new DataAccess.Parameters();
+						WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 						ps.Add("@gg_image",nn);
 						
 						cdb.doNonQuery(sql,ps);

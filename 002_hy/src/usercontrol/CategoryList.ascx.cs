@@ -22,7 +22,7 @@ namespace hy.usercontrol
 		private string ssurl="xmlfolder/classfolder/";
 		protected System.Web.UI.WebControls.DataList DataList2;
 		protected System.Web.UI.WebControls.DataList DataList3;
-		private hxpdb.Database cdb = new hxpdb.Database();
+		private WebDataAccess.Database cdb = new WebDataAccess.Database();
 
 		private void bindfirst()
 		{

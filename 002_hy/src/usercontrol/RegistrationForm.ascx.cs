@@ -5,7 +5,7 @@ namespace hy.usercontrol
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using hxpdb;
+	using WebDataAccess;
 	using System.Collections;
 	using System.Web.Security;
 
@@ -81,7 +81,7 @@ namespace hy.usercontrol
 		}
 		private void ozc()
 		{
-          UserAccount d=new UserAccount();
+          Organization d=new Organization();
 			d.d_name=txtname.Text.Trim();
 			d.d_pwd=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtpwd.Text.Trim(),"sha1");
 			d.d_da=pwda.Text.Trim();
@@ -104,8 +104,8 @@ namespace hy.usercontrol
 			d.second_id=Convert.ToInt32(((hangye)FindControl("hangye1")).second);
 			d.third_id=Convert.ToInt32(((hangye)FindControl("hangye1")).third);
 			d.a_id=ddladdress.SelectedValue;
-			DataOperations op=new DataOperations();
-			op.dw_z(d);
+			OrganizationOperations op=new OrganizationOperations();
+			op.AddOrganization(d);
 		}
 		#region Web 窗体设计器生成的代码
 		protected override void OnInit(EventArgs e)
@@ -134,7 +134,7 @@ namespace hy.usercontrol
 		#endregion
 		private void checkuser_Click(object sender, System.EventArgs e)
 		{
-			DataOperations d=new DataOperations();	
+			OrganizationOperations d=new OrganizationOperations();	
 			if(d.check_k(txtname.Text.Trim()))
 			{
 				errmessage.Text="用户名不能为空";
@@ -157,7 +157,7 @@ namespace hy.usercontrol
 
 		private void bt1_Click(object sender, System.EventArgs e)
 		{
-			DataOperations d=new DataOperations();	
+			OrganizationOperations d=new OrganizationOperations();	
 			if(!d.check_ku(txtname.Text.Trim()))
 			{				
 					((Panel)FindControl("preg2")).Visible=false;
@@ -180,7 +180,7 @@ namespace hy.usercontrol
 			{         
 				ozc();	//只能保存一次
                 Session["zc"]="yes";
-				DataOperations op=new DataOperations();
+				OrganizationOperations op=new OrganizationOperations();
 				Database cdb=new Database();
 				Hashtable ht=op.userLogin(txtname.Text.Trim());
 

@@ -6,7 +6,7 @@ namespace hy.usercontrol {
 	using System.Web.UI.HtmlControls;
 
 	using System.Web; 
-	using hxpdb;
+	using WebDataAccess;
 	using System.Data.SqlClient;
 
 	public class bindergg : System.Web.UI.UserControl {
@@ -36,7 +36,7 @@ namespace hy.usercontrol {
 			if(Session["key_s"]==null ||Session["key_s"].ToString()==null||Session["key_s"].ToString()==string.Empty||Session["key_s"].ToString()==""){
 				wh=" gg_flag=1 order by gg_flag asc,gg_order desc ";
 			}
-			else{ wh=com1.hy_gg(Session["key_s"].ToString());}
+			else{ wh=com1.BuildGgSearchClause(Session["key_s"].ToString());}
 			string strsql="select * from tgg where "+wh;
 			Database data=new Database();
 			DataSet ds=data.createDataSet(strsql,"gg");

@@ -7,7 +7,7 @@ namespace hy.usercontrol {
 
 	using System.Web;
 
-	using hxpdb;
+	using WebDataAccess;
 	using System.Data.SqlClient;
 
 	public class LatestCpLink : System.Web.UI.UserControl {

@@ -5,7 +5,7 @@ namespace hy.usercontrol {
 	using System.Web.UI.HtmlControls;
 
 	using System.Web; 
-	using hxpdb;
+	using WebDataAccess;
 	using System.Data.SqlClient;
 	
 	public class TopAnnouncements : System.Web.UI.UserControl {

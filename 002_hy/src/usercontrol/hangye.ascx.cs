@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 
-using hxpdb;
+using WebDataAccess;
 using System.Data.SqlClient;
 
 namespace hy.usercontrol
@@ -68,7 +68,7 @@ namespace hy.usercontrol
 		private void sthirst()
 
 		{
-			DataOperations gqw =new DataOperations();
+			OrganizationOperations gqw =new OrganizationOperations();
 			SqlDataReader sdr = gqw.showClass("tfirst_class");
 			ddlfirst.DataSource=sdr;
 			ddlfirst.DataValueField="first_id";
@@ -79,7 +79,7 @@ namespace hy.usercontrol
 		private void ssecond()
 
 		{
-			DataOperations gqw =new DataOperations();
+			OrganizationOperations gqw =new OrganizationOperations();
 			int firstId;
 			int.TryParse(ddlfirst.SelectedValue, out firstId);
 			string str = " where first_id="+firstId.ToString();
@@ -93,7 +93,7 @@ namespace hy.usercontrol
 		private void sthird()
 
 		{
-			DataOperations gqw =new DataOperations();
+			OrganizationOperations gqw =new OrganizationOperations();
 			int secondId;
 			int.TryParse(ddlsecond.SelectedValue, out secondId);
 			string str = " where second_id="+secondId.ToString();

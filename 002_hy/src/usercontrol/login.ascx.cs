@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Security;
 using System.Security.Cryptography;
-using hxpdb;
+using WebDataAccess;
 using System.IO;
 using XPASPWebVNo;
 
@@ -50,7 +50,7 @@ namespace hy.usercontrol
 		{
 			XPASPWebVNo.XPASPWebVNo vno = new XPASPWebVNo.XPASPWebVNo();
 			vno.Length = 5;
-			vno.bg = System.Drawing.Color.White;
+			vno.BackgroundColor = System.Drawing.Color.White;
 			vno.lColor = System.Drawing.Color.Red;
 			vno.rColor = System.Drawing.Color.Green;
 			Session["xpCode"]=vno.MyNum;
@@ -97,13 +97,13 @@ namespace hy.usercontrol
 			{
                 if(Session["xpCode"]!=null && Session["xpCode"].ToString()==rndnumber.Text.Trim().ToUpper())
 			{
-				hxpdb.UserAccount dw = new UserAccount();
+				WebDataAccess.Organization dw = new Organization();
 				dw.d_name = txtName.Text.Trim();
 					//哈希加密
 					dw.d_pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtPwd.Text.Trim(),"sha1");
 				
 				//实例化连接类
-				DataOperations opdw = new DataOperations();
+				OrganizationOperations opdw = new OrganizationOperations();
 				//获取登陆信息
 				Hashtable ht = opdw.userLogin(dw);
 				//如果id为0，身份验证失败
@@ -120,7 +120,7 @@ namespace hy.usercontrol
 					Session["userp"] = ht["@userp"].ToString();//调用Forms验证
 					FormsAuthentication.RedirectFromLoginPage(txtName.Text,RememberMe.Checked);
 					//调用checkUserq方法判断用户权限。
-					int userpower = hxpdb.DataOperations.checkUserq(Session["userp"].ToString());
+					int userpower = WebDataAccess.OrganizationOperations.checkUserq(Session["userp"].ToString());
 					if (userpower==0)
 					{
 						Session.Abandon();

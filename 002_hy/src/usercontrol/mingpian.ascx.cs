@@ -38,7 +38,7 @@ namespace hy.usercontrol
 		{
 			int companyId;
 			if (!int.TryParse(id, out companyId)) return;
-			hxpdb.Database mdb = new hxpdb.Database();
+			WebDataAccess.Database mdb = new WebDataAccess.Database();
 			System.Data.SqlClient.SqlDataReader mdr;
 			mdr = mdb.doDataReader("select d_qname,d_ren,d_r_tel,third_id,d_addr,d_tel,d_fax,d_youbian,d_web,d_email from tdw_xx where d_id="+companyId.ToString());
 			if (mdr.Read()) 

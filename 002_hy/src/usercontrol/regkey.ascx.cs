@@ -4,7 +4,7 @@ namespace hy.usercontrol
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using hxpdb;
+	using WebDataAccess;
 
 	public class regkey : System.Web.UI.UserControl
 	{

@@ -6,7 +6,7 @@ namespace hy.usercontrol
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
-	using hxpdb;
+	using WebDataAccess;
 
 	public class zx_search : System.Web.UI.UserControl
 	{

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="gif.aspx.cs" AutoEventWireup="false" Inherits="hy.CaptchaImage" %>
