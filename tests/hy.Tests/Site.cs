@@ -21,7 +21,7 @@ namespace hy.Tests
 		public SiteFixture()
 		{
 			Directory.CreateDirectory(dir);
-			string top = AppContext.BaseDirectory;
+			string top = Environment.GetEnvironmentVariable("HY_ROOT") ?? AppContext.BaseDirectory;
 			while (!File.Exists(Path.Combine(top, "run.sh"))) top = Path.GetDirectoryName(top);
 			var start = new ProcessStartInfo("setsid", "bash run.sh") { WorkingDirectory = top, RedirectStandardOutput = true, RedirectStandardError = true };
 			start.Environment["HY_DB"] = Path.Combine(dir, "hy.db");
