@@ -67,6 +67,8 @@ public class NewsPage : Page
 			hy2 = toId(Request.QueryString["hy2"]);
 			hy3 = toId(Request.QueryString["hy3"]);
 		}
+		if(Request.QueryString["w"] != null)
+			w =toIdList(Request.QueryString["w"].ToString().Trim());
 		if(!IsPostBack)
 		{
 			((other_dh)FindControl("Other_dh1")).ConsultLink.ForeColor=Color.Blue;
@@ -108,8 +110,6 @@ public class NewsPage : Page
 			else				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;您搜索的关键词： " + Session["key_s"].ToString();
 			CurrentPage=1;
 			ViewState["PageIndex"]		=1;
-			if(Request.QueryString["w"] != null)
-			w =toIdList(Request.QueryString["w"].ToString().Trim());
 			BindDataList();
 			cans();
 		}
@@ -306,6 +306,7 @@ public class MessageBoard : Page
 	private void InitializeComponent()
 	{    
 		this.btnLiuYan.Click += new System.EventHandler(this.btnLiuYan_Click);
+		this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 		this.Load += new System.EventHandler(this.Page_Load);
 
 	}

@@ -71,13 +71,27 @@ namespace hy.Tests
 			return r.Content.ReadAsByteArrayAsync().Result;
 		}
 
-		// Posts the current page's form: its hidden fields, then the given fields; a name ending in "!" is
-		// an __EVENTTARGET (LinkButton); a value that is a FileInfo-like "@path" is sent as a file.
+		// Posts the current page's form as a browser would: its fields as they stand (no buttons), then the
+		// given ones; a name ending in "!" is an __EVENTTARGET (LinkButton); a value "@file:path" sends that file.
 		public string Post(params string[] nameValues)
 		{
 			var fields = new List<KeyValuePair<string, string>>();
-			foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
-				fields.Add(new KeyValuePair<string, string>(Attr(m.Value, "name"), WebUtility.HtmlDecode(Attr(m.Value, "value"))));
+			foreach (Match m in Regex.Matches(Html, "<input[^>]*>|<textarea[^>]*>([^<]*)</textarea>|<select[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+			{
+				string tag = m.Value, type = (Attr(tag, "type") ?? "text").ToLowerInvariant(), value = Attr(tag, "value");
+				if (Attr(tag, "name") == null || Regex.IsMatch(type, "submit|button|image|file|reset")) continue;
+				if ((type == "checkbox" || type == "radio") && !tag.Contains("checked")) continue;
+				if (tag.StartsWith("<textarea", StringComparison.OrdinalIgnoreCase)) value = m.Groups[1].Value;
+				if (tag.StartsWith("<select", StringComparison.OrdinalIgnoreCase))
+				{
+					var options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>");
+					var chosen = options.FirstOrDefault(o => o.Value.Contains("selected")) ?? options.FirstOrDefault();
+					if (chosen == null) continue;
+					value = Attr(chosen.Value, "value");
+				}
+				if (type == "checkbox" && value == null) value = "on";
+				fields.Add(new KeyValuePair<string, string>(Attr(tag, "name"), WebUtility.HtmlDecode(value ?? "")));
+			}
 			for (int i = 0; i < nameValues.Length; i += 2)
 			{
 				string name = nameValues[i], value = i + 1 < nameValues.Length ? nameValues[i + 1] : "";
@@ -103,6 +117,12 @@ namespace hy.Tests
 			}
 			else body = new FormUrlEncodedContent(fields);
 			return Read(web.PostAsync(target, body).Result);
+		}
+
+		// The value of the current page's input with that name.
+		public string Value(string name)
+		{
+			return WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>").Value, "value") ?? "");
 		}
 
 		static void Set(List<KeyValuePair<string, string>> fields, string name, string value)
