@@ -128,6 +128,9 @@ insert into tmainzxsearch(m_id,m_name) values(3,N'政策');
 insert into tmainzxsearch(m_id,m_name) values(4,N'市场');
 insert into tmainzxsearch(m_id,m_name) values(5,N'技术');
 insert into tmainzxsearch(m_id,m_name) values(6,N'招标');
+insert into tfirst_class(first_id,first_name) values(1,N'机械');
+insert into tsecond_class(second_id,first_id,second_name) values(1,1,N'机床');
+insert into tthird_class(third_id,second_id,third_name) values(1,1,N'数控机床');
 go
 create procedure user_Login @username nvarchar(50), @userpwd nvarchar(50), @userid int output, @userp int output as
 set @userid = 0;
