@@ -86,7 +86,7 @@ namespace hy
 			if(objDataReader.Read())
 			{
 				galleryPanel.Visible = true;
-				if(objDataReader.GetString(0).Trim()!="draralia")
+				if(objDataReader.GetString(0).Trim()!="hxp")
 					ggcontent.InnerHtml = "<img align=center class=shakeimage border=0 onmouseover=init(this);rattleimage() onmouseout=stoprattle(this) width=250 height=80 src=gg_images/" + objDataReader.GetString(0) + ">";
 				else
 					ggcontent.InnerHtml = objDataReader.GetString(1);

@@ -55,7 +55,7 @@ namespace hy
 		private void checkPhoto()
 		{
 			p = cdb.selectSZhi("select cp_photo from tcp where cp_id=" + int.Parse(Request.QueryString["id"].Trim())).ToString();
-			if(p == "draralia")
+			if(p == "hxp")
 				ggcontent.InnerHtml = "暂无产品演示";
 			else
 				ggcontent.InnerHtml = "<a href='p_photo/" + p.ToString() + "' target='_blank'><img border=0 width=250 height=80 src='p_photo/" + p.ToString() + "'></a>";

@@ -109,7 +109,7 @@ namespace hy.Tests
 					if (f.Value != null && f.Value.StartsWith("@file:"))
 					{
 						string p = f.Value.Substring(6);
-						multi.Add(new ByteArrayContent(p.Length == 0 ? new byte[0] : File.ReadAllBytes(p)), f.Key, Path.GetFileName(p));
+						multi.Add(new ByteArrayContent(p.Length == 0 ? new byte[0] : File.ReadAllBytes(p)) { Headers = { ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data") { Name = "\"" + f.Key + "\"", FileName = "\"" + Path.GetFileName(p) + "\"" } } });
 					}
 					else multi.Add(new StringContent(f.Value ?? ""), f.Key);
 				}

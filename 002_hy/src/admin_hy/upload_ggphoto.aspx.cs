@@ -64,7 +64,7 @@ namespace hy.admin_hy
 				string tp=nn.Substring(nn.LastIndexOf(".")+1);
 				if((tp=="jpg") || (tp=="gif")||(tp=="bmp"))
 				{
-					if(this.photo=="draralia")
+					if(this.photo=="hxp")
 					{
 						//在文件名加上id标记
 						nn=id+"_"+nn;
@@ -100,7 +100,7 @@ namespace hy.admin_hy
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			sql="update tgg set gg_image='draralia' where gg_id="+id;
+			sql="update tgg set gg_image='hxp' where gg_id="+id;
 			cdb.doNonQuery(sql);
 			Response.Write("<script>alert('此广告图片已经被清除')</script>");
 		}

@@ -1,0 +1,38 @@
+<%@ Page language="c#" Codebehind="addcp.aspx.cs" AutoEventWireup="false" Inherits="hy.AddProductPage" %>
+<%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="other_hf" Src="usercontrol/other_hf.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="cxfoot" Src="usercontrol/cxfoot.ascx" %>
+<!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
+<HTML>
+	<HEAD>
+		<title>发布产品信息</title>
+		<meta http-equiv="Content-Type" content="text/html; charset=utf-8">
+		<meta name="GENERATOR" Content="Microsoft Visual Studio .NET 7.1">
+	</HEAD>
+	<body>
+		<form id="Form1" method="post" runat="server" enctype="multipart/form-data">
+			<uc1:logo_top id="logo_top1" runat="server"></uc1:logo_top>
+			<uc1:other_hf id="Other_hf1" runat="server"></uc1:other_hf>
+			<TABLE cellSpacing="0" cellPadding="3" border="0">
+				<TR>
+					<TD>产品名称：</TD>
+					<TD><asp:TextBox id="cptitle" runat="server" Width="300px"></asp:TextBox>
+						<asp:RequiredFieldValidator id="TitleValidator" runat="server" ControlToValidate="cptitle" ErrorMessage="请输入产品名称">*</asp:RequiredFieldValidator></TD>
+				</TR>
+				<TR>
+					<TD>产品图片：</TD>
+					<TD><INPUT id="p_photo" type="file" runat="server"> (jpg、jpeg、gif、bmp，可不选)</TD>
+				</TR>
+				<TR>
+					<TD vAlign="top">产品介绍：</TD>
+					<TD><asp:TextBox id="txtCpContent" runat="server" Width="400px" TextMode="MultiLine" Rows="10"></asp:TextBox>
+						<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="txtCpContent" ErrorMessage="请输入产品介绍">*</asp:RequiredFieldValidator></TD>
+				</TR>
+				<TR>
+					<TD colSpan="2" align="center"><asp:Button id="Button1" runat="server" Text="提交"></asp:Button></TD>
+				</TR>
+			</TABLE>
+			<uc1:cxfoot id="Cxfoot1" runat="server"></uc1:cxfoot>
+		</form>
+	</body>
+</HTML>
