@@ -94,6 +94,9 @@ namespace hy
 				hy3=SafeId(Request.QueryString["hy3"]);
 			}
 
+			// w is reduced to a digit list because it is spliced into an in(...) clause.
+			if(Request.QueryString["w"]!=null)
+				w=SafeIdList(Request.QueryString["w"].ToString().Trim());
 					
 			if(!IsPostBack)
 			{
@@ -156,9 +159,6 @@ namespace hy
 				
 				CurrentPage=1; 
 				this.ViewState["PageIndex"]=1;
-				// w is reduced to a digit list because it is spliced into an in(...) clause.
-				if(Request.QueryString["w"]!=null)
-					w=SafeIdList(Request.QueryString["w"].ToString().Trim());
 				BindDataList();
 				cans();
 			}

@@ -205,11 +205,12 @@ namespace hy
 			
 			this.ViewState["PageIndex"] = CurrentPage;
 			
-			// Both lists are rebound at the new page index, and the panels' Visible flags decide
-			// which one shows.
+			// Only the shown list is rebound, so ViewState["rc"] keeps that list's count.
 			cans();
-			bindPhoto();
-			bindFont();
+			if(photoGg.Visible)
+				bindPhoto();
+			else
+				bindFont();
 
 		}
 		#region Web 窗体设计器生成的代码

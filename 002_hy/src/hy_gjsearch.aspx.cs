@@ -112,7 +112,7 @@ namespace hy
 					Session["key_s"] = key.Text.Trim();
 				if (IndustryOption.Checked)
 				{
-					bindHy("Hy");
+					bindHy("hy");
 				}
 				if (RecruitOption.Checked )
 				{

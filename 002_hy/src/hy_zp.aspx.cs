@@ -68,6 +68,10 @@ namespace hy
 			}
 			#endregion
 
+			// w must be read before BindDataList, because the keyword query adds the area
+			// filter only when w is non-empty.
+			if(Request.QueryString["w"]!=null)
+				w= SafeIdList(Request.QueryString["w"].ToString().Trim());
 			#region 显示条件
 			if(!IsPostBack)//以下是显示搜索条件，搜关键词或按行业分类
 			{
@@ -124,10 +128,6 @@ namespace hy
 				CurrentPage =1;
 				
 				ViewState["PageIndex"]=1;
-				// w must be read before BindDataList, because the keyword query adds the area
-				// filter only when w is non-empty.
-				if(Request.QueryString["w"]!=null)
-					w= SafeIdList(Request.QueryString["w"].ToString().Trim());
 				// BindDataList must run before cans, because cans reads ViewState["rc"], which
 				// BindDataList fills on the first bind.
 				BindDataList();
