@@ -20,6 +20,7 @@ if [ -n "$dbdll" ]; then
 fi
 
 mkdir -p "$run/logs" "$run/tmp"
+mkdir -p "$root/backsql"
 cat > "$run/nginx.conf" <<CONF
 daemon off;
 worker_processes 1;

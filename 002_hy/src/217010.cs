@@ -518,7 +518,7 @@ namespace hy {
 		//设置数据分页数，默认每页显示2条                
 		pagesize = Convert.ToInt32(Session["pagesize"]);	
 		if(pagesize == 0)
-		    pagesize = 2;
+		    Session["pagesize"] = pagesize = 2;
 		
 		//检测总页数
 		if(dataCount%pagesize==0)	
