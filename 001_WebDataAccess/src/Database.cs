@@ -421,7 +421,7 @@ namespace WebDataAccess
         }
         public string writeDsXml(DataSet ds,string strUrl)
         {
-            ds.WriteXml(strUrl);
+            ds.WriteXml(strUrl, XmlWriteMode.WriteSchema);
             return strUrl;
         }
         public DataSet readDsXml(string strUrl)

@@ -45,7 +45,7 @@ namespace hy.usercontrol
 			{dw_name.Text = mdr["d_qname"].ToString();
 				ContactName.Text = mdr["d_ren"].ToString();
 				ContactPhone.Text = mdr["d_r_tel"].ToString();
-				dwhy.Text = mdb.selectSZhi("select third_name from tthird_class where third_id ="+mdr["third_id"].ToString()).ToString();
+				dwhy.Text = Convert.ToString(mdb.selectSZhi("select third_name from tthird_class where third_id ="+mdr["third_id"].ToString()));
 				dwaddress.Text = mdr["d_addr"].ToString();
 				Telephone.Text = mdr["d_tel"].ToString();
 				Fax.Text = mdr["d_fax"].ToString();

@@ -1,0 +1,21 @@
+<%@ Page language="c#" Codebehind="bzkf.aspx.cs" AutoEventWireup="false" Inherits="hy.HelpCustomerServicePage" %>
+<%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="other_hf" Src="usercontrol/other_hf.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="cxfoot" Src="usercontrol/cxfoot.ascx" %>
+<!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
+<HTML>
+	<HEAD>
+		<title>客服中心</title>
+		<meta http-equiv="Content-Type" content="text/html; charset=utf-8">
+		<meta name="GENERATOR" Content="Microsoft Visual Studio .NET 7.1">
+	</HEAD>
+	<body>
+		<form id="Form1" method="post" runat="server">
+			<uc1:logo_top id="logo_top1" runat="server"></uc1:logo_top>
+			<uc1:other_hf id="Other_hf1" runat="server"></uc1:other_hf>
+			<H3>客服中心</H3>
+			<P>如果您在使用本站时遇到问题，请通过<A href="ly.aspx">留言本</A>给我们留言，客服人员会尽快给您答复。</P>
+			<uc1:cxfoot id="Cxfoot1" runat="server"></uc1:cxfoot>
+		</form>
+	</body>
+</HTML>
