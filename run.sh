@@ -21,6 +21,7 @@ fi
 
 mkdir -p "$run/logs" "$run/tmp"
 mkdir -p "$root/backsql"
+[ -f "$root/cache.xml" ] || echo "<cache/>" > "$root/cache.xml"  # the caches' dependency file, rewritten by the back office
 cat > "$run/nginx.conf" <<CONF
 daemon off;
 worker_processes 1;
