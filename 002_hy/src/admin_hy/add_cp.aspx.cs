@@ -101,7 +101,7 @@ namespace hy.admin_hy
 
 		private bool IsUnderFolder(string folder,string file)
 		{
-			string root=System.IO.Path.GetFullPath(folder).TrimEnd('\\','/')+"\\";
+			string root=System.IO.Path.GetFullPath(folder).TrimEnd('\\','/')+System.IO.Path.DirectorySeparatorChar;
 			string full=System.IO.Path.GetFullPath(file);
 			return full.Length>root.Length && string.Compare(full,0,root,0,root.Length,true)==0;
 		}
