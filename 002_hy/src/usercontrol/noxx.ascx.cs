@@ -1,35 +1,9 @@
 namespace hy.usercontrol
 {
-	using System;
-	using System.Web;
-	using System.Web.UI.WebControls;
-	using System.Web.UI.HtmlControls;
-
-	public class noxx : System.Web.UI.UserControl
+	/// <summary>
+	///		未登录时的资讯提示：与 NoRecruitPrompt 一样，按钮 Button4 转到注册页。
+	/// </summary>
+	public class noxx : NoRecruitPrompt
 	{
-		protected System.Web.UI.WebControls.Button Button1;
-
-		private void Page_Load(object sender, System.EventArgs e)
-		{
-		}
-
-		#region Web 窗体设计器生成的代码
-		protected override void OnInit(EventArgs e)
-		{
-			InitializeComponent();
-			base.OnInit(e);
-		}
-
-		private void InitializeComponent()
-		{
-			this.Button1.Click += new System.EventHandler(this.Button1_Click);
-			this.Load += new System.EventHandler(this.Page_Load);
-		}
-		#endregion
-
-		private void Button1_Click(object sender, System.EventArgs e)
-		{
-			Response.Redirect("user_reg.aspx");
-		}
 	}
 }

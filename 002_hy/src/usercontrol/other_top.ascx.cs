@@ -1,29 +1,9 @@
 namespace hy.usercontrol
 {
-	using System;
-	using System.Web;
-	using System.Web.UI.WebControls;
-	using System.Web.UI.HtmlControls;
-
-	public class other_top : System.Web.UI.UserControl
+	/// <summary>
+	///		第二种页头：与 logo_top 一样含有 Top_dh1，只是外观不同。
+	/// </summary>
+	public class other_top : logo_top
 	{
-		protected top_dh Top_dh1;
-
-		private void Page_Load(object sender, System.EventArgs e)
-		{
-		}
-
-		#region Web 窗体设计器生成的代码
-		protected override void OnInit(EventArgs e)
-		{
-			InitializeComponent();
-			base.OnInit(e);
-		}
-
-		private void InitializeComponent()
-		{
-			this.Load += new System.EventHandler(this.Page_Load);
-		}
-		#endregion
 	}
 }
