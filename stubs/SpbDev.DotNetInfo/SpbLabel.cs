@@ -28,15 +28,15 @@ namespace SpbDev.DotNetInfo
 				case "ServerPhyAppPath": return r.PhysicalApplicationPath;
 				case "ServerAppPath": return r.ApplicationPath;
 				case "ServerOS": return Environment.OSVersion.ToString();
-				case "ServerRoot": return Environment.SystemDirectory;
+				case "ServerRoot": return Environment.SystemDirectory.Length > 0 ? Environment.SystemDirectory : Path.GetPathRoot(r.PhysicalApplicationPath);
 				case "ServerProgramRoot": return AppDomain.CurrentDomain.BaseDirectory;
-				case "ServerDotNetLang": return System.Globalization.CultureInfo.CurrentCulture.Name;
+				case "ServerDotNetLang": return System.Globalization.CultureInfo.CurrentCulture.DisplayName;
 				case "ServerDotNetVer": return Environment.Version.ToString();
 				case "ServerNowDate": return DateTime.Now.ToString();
 				case "ServerLastStartToNow": return TimeSpan.FromMilliseconds(Environment.TickCount & int.MaxValue).ToString();
 				case "ServerMemSize": return MemInfo("MemTotal");
 				case "ServerMemFreeSize": return MemInfo("MemAvailable");
-				case "ServerMemUseSize": return (Environment.WorkingSet / 1024) + " kB";
+				case "ServerMemUseSize": return (Kb("MemTotal") - Kb("MemAvailable")) + " kB";
 				case "ServerExFileSize": return MemInfo("SwapTotal");
 				case "ServerExFileFreeSize": return MemInfo("SwapFree");
 				case "ServerExMemSize": return MemInfo("VmallocTotal");
@@ -58,11 +58,17 @@ namespace SpbDev.DotNetInfo
 			return "";
 		}
 
+		static long Kb(string key)
+		{
+			string v = MemInfo(key);
+			return v.Length == 0 ? 0 : long.Parse(v.Split(' ')[0]);
+		}
+
 		static string CpuModel()
 		{
 			foreach(string line in ReadLines("/proc/cpuinfo"))
 				if(line.StartsWith("model name")) return line.Substring(line.IndexOf(':') + 1).Trim();
-			return Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
+			return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString();
 		}
 
 		static string[] ReadLines(string path)
