@@ -60,11 +60,12 @@ namespace hy.Tests
 				string photo = Regex.Match(b.Get("show_zx.aspx?id=" + id + "&type=cp"), "src='(p_photo/[^']*)'").Groups[1].Value;
 				Assert.Equal("GIF89a-2", Encoding.ASCII.GetString(b.Bytes(photo, out _)));
 				b.Get("admin_hy/update_cp.aspx?id=" + id);
-				b.Post("txtCpTitle", title + "改", "p_photo", "@file:", "Button4", "保存修改");
+				b.Post("txtCpTitle", title + "改", "ddlFlag", "1", "p_photo", "@file:", "Button4", "保存修改");
 			}
-			else b.Post("txt" + T + "Title", title + "改", "Button4", "保存修改");
+			else b.Post("txt" + T + "Title", title + "改", "ddlFlag", "1", "Button4", "保存修改");
 			Assert.Contains("修改成功", b.Html);
 			Assert.Contains(title + "改", b.Get(list));
+			Assert.Contains(">" + title + "改</A></LI>", b.Get(t + "_main.aspx"));	// the section's front page shows its flagged items
 
 			b.Get("admin_hy/" + update + ".aspx?id=" + id);
 			b.Post("Button1", "删除");
