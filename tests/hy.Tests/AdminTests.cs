@@ -53,12 +53,7 @@ namespace hy.Tests
 
 			// a visitor files a company under the third-level class, choosing the classes one list after the other
 			var c = new Browser();
-			c.Get("user_reg.aspx");
-			c.Post("RegistrationForm1$Button2", "同意并继续");
-			c.Post("RegistrationForm1$txtname", "树" + t, "RegistrationForm1$txtpwd", "pw", "RegistrationForm1$txtpwd2", "pw", "RegistrationForm1$NextButton", "下一步");
-			c.Post("RegistrationForm1$hangye1$ddlfirst", z, "RegistrationForm1$hangye1$ddlfirst!");
-			c.Post("RegistrationForm1$hangye1$ddlsecond", s2, "RegistrationForm1$hangye1$ddlsecond!");
-			c.Post("RegistrationForm1$hangye1$ddlthird", t, "RegistrationForm1$txtDqname", "树", "RegistrationForm1$SubmitButton", "提交注册");
+			Member.Register(c, null, null, z, s2, t);
 			Assert.EndsWith("/fuwu.aspx", c.Url.AbsolutePath);
 
 			b.Get("admin_hy/delete_class.aspx?id=" + z + "&c=first_id&t=tsecond_class");

@@ -10,32 +10,9 @@ namespace hy.Tests
 	[Collection("site")]
 	public class BrowseTests
 	{
-		const string Reg = "RegistrationForm1$", Hy = Reg + "hangye1$ddl";
-
 		static string Word()
 		{
 			return "b" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		}
-
-		// Registers a company (login and full name both name) through user_reg.aspx in a browser of its own, with an
-		// optional department, filed under the given first/second/third category ids (else the lists' first entries).
-		static void Company(string name, string dept, params string[] hy)
-		{
-			var b = new Browser();
-			b.Get("user_reg.aspx");
-			b.Post(Reg + "Button2", "同意并继续");
-			b.Post(Reg + "txtname", name, Reg + "txtpwd", Member.Password, Reg + "txtpwd2", Member.Password,
-				Reg + "pwdw", Member.Question, Reg + "pwda", Member.Answer, Reg + "NextButton", "下一步");
-			var last = new List<string> { Reg + "txtDqname", name, Reg + "txtadr", "地址", Reg + "txtlxr", "张三", Reg + "SubmitButton", "提交注册" };
-			if (hy.Length == 3)
-			{
-				b.Post(Hy + "first", hy[0], Hy + "first!");
-				b.Post(Hy + "second", hy[1], Hy + "second!");
-				last.AddRange(new[] { Hy + "third", hy[2] });
-			}
-			if (dept != null) b.Post(Reg + "txtbuname", dept, Reg + "txtbutel", "12345", Reg + "btnBumen", "添加部门");
-			b.Post(last.ToArray());
-			Assert.EndsWith("/fuwu.aspx", b.Url.AbsolutePath);
 		}
 
 		// Types the word into the home page's search box, which sends the browser on to the company list by script.
@@ -98,7 +75,7 @@ namespace hy.Tests
 			b.Get("admin_hy/add_third_class.aspx?id=" + second);
 			b.Post("txtthirdClass", w + "丙", "Button1", "添加");
 			string link = WebUtility.HtmlDecode(Listed(b, "showhy.aspx?id=" + first + "&idd=" + second, "href='(hy_hy.aspx[^']*)'>" + w + "丙<"));
-			Company(w + "公司", null, first, second, link.Substring(link.LastIndexOf('=') + 1));
+			Member.Register(new Browser(), w + "公司", null, first, second, link.Substring(link.LastIndexOf('=') + 1));
 			b.Get(link);
 			Assert.Contains("您选择的行业类别：" + w + "甲>>>" + w + "乙>>>" + w + "丙", b.Html);
 			Assert.Equal(new[] { w + "公司" }, Names(b.Html));
@@ -109,7 +86,7 @@ namespace hy.Tests
 		{
 			var b = new Browser();
 			string w = Word();
-			for (int i = 0; i < 11; i++) Company(w + i, null);
+			for (int i = 0; i < 11; i++) Member.Register(new Browser(), w + i);
 			Search(b, w);
 			Assert.Contains("11记录", b.Html);
 			Assert.Contains("共2页.", b.Html);
@@ -146,7 +123,7 @@ namespace hy.Tests
 		{
 			var b = new Browser();
 			string w = Word();
-			Company(w, "销售部");
+			Member.Register(new Browser(), w, "销售部");
 			string id = Regex.Match(Search(b, w), "show_hy.aspx\\?id=(\\d+)' target=\"_blank\">" + w + "<").Groups[1].Value;
 			b.Get("admin_hy/add_gg.aspx");
 			b.Post("d_id", id, "gg_order", "0", "gg_date", "1", "txtContent", "广告" + w, "Button1", "添加广告");
