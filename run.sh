@@ -9,6 +9,7 @@ port=${HY_PORT:-8080}
 fcgi=${HY_FCGI_PORT:-9000}
 db=${HY_DB:-$here/002_hy/db/hy.db}
 run=$(mktemp -d "${TMPDIR:-/tmp}/hy-run.XXXXXX")
+chmod 755 "$run"  # nginx's workers (user nobody) keep request bodies under it
 pids=()
 stop() { kill "${pids[@]}" 2>/dev/null; wait 2>/dev/null; rm -rf "$run"; }
 trap stop EXIT

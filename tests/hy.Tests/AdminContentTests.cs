@@ -12,12 +12,12 @@ namespace hy.Tests
 	[Collection("site")]
 	public class AdminContentTests
 	{
-		// A file named name with the given text, in a folder of its own.
+		// A file named name with the given text padded past 16 KB (nginx keeps such a body in its temp folder), in a folder of its own.
 		static string Upload(string name, string text)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(dir, name), text);
+			File.WriteAllText(Path.Combine(dir, name), text.PadRight(20000));
 			return "@file:" + Path.Combine(dir, name);
 		}
 
@@ -58,7 +58,7 @@ namespace hy.Tests
 			{
 				b.Post("txtCpTitle", title + "新", "p_photo", Upload("b.gif", "GIF89a-2"), "Button4", "保存修改");
 				string photo = Regex.Match(b.Get("show_zx.aspx?id=" + id + "&type=cp"), "src='(p_photo/[^']*)'").Groups[1].Value;
-				Assert.Equal("GIF89a-2", Encoding.ASCII.GetString(b.Bytes(photo, out _)));
+				Assert.Equal("GIF89a-2".PadRight(20000), Encoding.ASCII.GetString(b.Bytes(photo, out _)));
 				b.Get("admin_hy/update_cp.aspx?id=" + id);
 				b.Post("txtCpTitle", title + "改", "ddlFlag", "1", "p_photo", "@file:", "Button4", "保存修改");
 			}

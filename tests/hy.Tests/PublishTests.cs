@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -40,7 +41,7 @@ namespace hy.Tests
 		{
 			var b = new Browser();
 			string gif = Path.Combine(Path.GetTempPath(), "p" + Guid.NewGuid().ToString("N") + ".gif");
-			File.WriteAllBytes(gif, Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACwAAAAAAQABAAACAkQBADs="));
+			File.WriteAllBytes(gif, Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACwAAAAAAQABAAACAkQBADs=").Concat(new byte[20000]).ToArray());	// past 16 KB, as a photo is
 			string title = "cp" + Guid.NewGuid().ToString("N");
 			int id = Publish(b, "cp", title, "cptitle", title, "txtCpContent", "介绍", "p_photo", "@file:" + gif, "Button1", "提交");
 			File.Delete(gif);
