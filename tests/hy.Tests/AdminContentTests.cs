@@ -123,6 +123,12 @@ namespace hy.Tests
 			b.Get("admin_hy/upload_ggphoto.aspx?id=" + id);
 			Assert.Contains("只可以上传图片", b.Post("File1", Upload("x.txt", "GIF89a"), "Button1", "上传图片"));
 			Assert.Contains("暂无图片", b.Get("admin_hy/update_you.aspx?id=" + id));
+
+			string key = "k" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			b.Get("admin_hy/add_gg.aspx");
+			Assert.Contains("只可以上传图片", b.Post("d_id", "1", "ggkey", key, "gg_order", "1", "gg_date", "2", "txtContent", key, "File1", Upload("x.txt", "GIF89a"), "Button1", "添加广告"));
+			b.Get("admin_hy/update_you.aspx");
+			Assert.Contains("无此记录", b.Post("txtKey", key, "sk", "rbContent", "Button1", "查找广告"));
 		}
 
 		[Theory]

@@ -141,7 +141,10 @@ namespace hy.admin_hy
 					File1.PostedFile.SaveAs(target);
 				}
 				else
+				{
 					Response.Write("<script>alert('只可以上传图片')</script>");
+					return;
+				}
 			}
 			else
 				filename="hxp";
