@@ -20,7 +20,7 @@ namespace hy.Tests
 			Assert.Contains("src=\"menu.aspx\"", b.Html);
 			Assert.Contains("src=\"admin.aspx\"", b.Html);
 			Assert.Contains("id=\"ServerCpuCount\">" + Environment.ProcessorCount + "<", b.Get("admin_hy/admin.aspx"));
-			b.Get("admin_hy/menu.aspx");
+			Assert.Matches("<a id=\"loginout\" target=\"_self\" href=\"javascript:__doPostBack[^>]*>退出</a>", b.Get("admin_hy/menu.aspx"));	// the postback runs in the menu frame, not the base target
 			b.Post("loginout!");
 			Assert.Contains("parent.location.href='../hy_main.aspx'", b.Html);
 			b.Get("admin_hy/adminindex.aspx");

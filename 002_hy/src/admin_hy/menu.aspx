@@ -42,7 +42,7 @@
 				<TR><TD><A href="update_indexdw.aspx">首页热门词</A></TD></TR>
 				<TR><TD><A href="update_indexzx.aspx">资讯热门词</A></TD></TR>
 				<TR><TD><A href="writeW.aspx">首页内容</A></TD></TR>
-				<TR><TD><asp:LinkButton id="loginout" runat="server">退出</asp:LinkButton></TD></TR>
+				<TR><TD><asp:LinkButton id="loginout" runat="server" target="_self">退出</asp:LinkButton></TD></TR>
 			</TABLE>
 		</form>
 	</body>
