@@ -17,6 +17,7 @@
 			<UL>
 				<LI><A href="hy_main.aspx">首页（企业搜索）</A></LI>
 				<LI><A href="showhy.aspx">行业浏览</A></LI>
+				<LI><A href="wz_main.aspx">企业搜索</A></LI>
 				<LI><A href="hy_gjsearch.aspx">高级搜索</A></LI>
 				<LI><A href="cp_main.aspx">产品信息</A></LI>
 				<LI><A href="gq_main.aspx">供求信息</A></LI>

@@ -107,7 +107,8 @@
 			<asp:PlaceHolder id="PlaceHolder1" runat="server"></asp:PlaceHolder>
 			<P><A href='hy_cp.aspx?cp_id=<%= Server.UrlEncode(Request.QueryString["id"]) %>'>本单位产品</A>
 				<A href='hy_gq.aspx?gq_id=<%= Server.UrlEncode(Request.QueryString["id"]) %>'>本单位供求</A>
-				<A href='hy_zp.aspx?zp_id=<%= Server.UrlEncode(Request.QueryString["id"]) %>'>本单位招聘</A></P>
+				<A href='hy_zp.aspx?zp_id=<%= Server.UrlEncode(Request.QueryString["id"]) %>'>本单位招聘</A>
+				<A href='hy_zx.aspx?zx_id=<%= Server.UrlEncode(Request.QueryString["id"]) %>'>本单位资讯</A></P>
 			<uc1:cxfoot id="Cxfoot1" runat="server"></uc1:cxfoot>
 		</form>
 	</body>

@@ -132,6 +132,7 @@ namespace hy.Tests
 			Assert.Contains("id=\"Mingpian1_ContactName\">张三<", b.Html);
 			Assert.Contains("销售部&nbsp;电话：12345", b.Html);
 			Assert.Contains(">广告" + w + "</DIV>", b.Html);
+			Assert.Contains("<A href='hy_zx.aspx?zx_id=" + id + "'>本单位资讯</A>", b.Html);
 		}
 
 		[Fact]
@@ -141,6 +142,7 @@ namespace hy.Tests
 			Assert.Contains("本站帮助。", b.Get("help.aspx"));
 			Assert.Contains("有什么疑问,请与本站客服人员联系。", b.Get("bzkf.aspx"));
 			Assert.Contains("网站地图。", b.Get("map.aspx"));
+			Assert.Contains("<A href=\"wz_main.aspx\">企业搜索</A>", b.Html);
 			Assert.Contains("欢迎您成为本站高级会员。", b.Get("cjgjhy.aspx"));
 			b.Get("hy_hy.aspx");
 			Assert.EndsWith("/error.aspx", b.Url.AbsolutePath);
