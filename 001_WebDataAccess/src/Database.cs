@@ -254,6 +254,7 @@ namespace WebDataAccess
             }
             catch (Exception e)
             {
+                con.Close();
                 throw e;
             }
         }
@@ -275,6 +276,7 @@ namespace WebDataAccess
             }
             catch (Exception e)
             {
+                con.Close();
                 throw e;
             }
         }
@@ -330,6 +332,7 @@ namespace WebDataAccess
             }
             catch (Exception e)
             {
+                con.Close();
                 throw e;
             }
         }
@@ -432,8 +435,14 @@ namespace WebDataAccess
             System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
             settings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
             settings.XmlResolver = null;
-            ds.ReadXml(System.Xml.XmlReader.Create(sr, settings));
-            fs.Close();
+            try
+            {
+                ds.ReadXml(System.Xml.XmlReader.Create(sr, settings));
+            }
+            finally
+            {
+                fs.Close();
+            }
             return ds;
         }
         public bool checkFolder(string strUrl)

@@ -87,7 +87,7 @@ namespace WebDataAccess
         public string get_d()
         {
             string s;
-            s = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            s = DateTime.Now.ToString("yyyyMMddHHmmss");
             return s;
         }
         public string get_k()
@@ -99,6 +99,7 @@ namespace WebDataAccess
         public string BuildDivisionSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));
+            if (al.Count == 0) al.Add(string.Empty);
             string temps=string.Empty;
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
@@ -123,6 +124,7 @@ namespace WebDataAccess
         public string BuildCpSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));          
+            if (al.Count == 0) al.Add(string.Empty);
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
             {     
@@ -135,6 +137,7 @@ namespace WebDataAccess
         public string BuildGqSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));           
+            if (al.Count == 0) al.Add(string.Empty);
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
             {
@@ -147,6 +150,7 @@ namespace WebDataAccess
         public string BuildZpSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));            
+            if (al.Count == 0) al.Add(string.Empty);
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
             {
@@ -159,6 +163,7 @@ namespace WebDataAccess
         public string BuildZxSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));            
+            if (al.Count == 0) al.Add(string.Empty);
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
             {  
@@ -171,6 +176,7 @@ namespace WebDataAccess
         public string BuildGgSearchClause(string key_s)
         {
             ArrayList al = SplitKeywords(EscapeQuotes(key_s));
+            if (al.Count == 0) al.Add(string.Empty);
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < al.Count; i++)
             {
