@@ -98,6 +98,8 @@ namespace XPASPWebVNo
 
 			//写入缓冲
 			map.Save(stream,ImageFormat.Gif);
+			drawBrush.Dispose();
+			drawFont.Dispose();
 			g.Dispose();
 			map.Dispose();
 			return stream;
