@@ -132,6 +132,7 @@ namespace hy
 					checkBumen(id);
 					checkGg(id);
 				}
+				objDataReader.Close();
 			}
 			catch{}
 		}

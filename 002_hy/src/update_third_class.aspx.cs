@@ -33,6 +33,7 @@ namespace hy
 				ddl1.DataValueField="second_id";
 				ddl1.DataTextField="second_name";
 				ddl1.DataBind();
+				firstdr.Close();
 				common com=new common();
 				com.getDdlId(second_id,this.ddl1);
 

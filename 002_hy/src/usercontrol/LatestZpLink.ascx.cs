@@ -24,6 +24,7 @@ namespace hy.usercontrol
 					MoreLink.Text=sdr.GetString(1).Trim()+"("+sdr.GetDateTime(2).ToString()+")";
 					ViewState["s"]="show_zx.aspx?id="+sdr.GetInt32(0).ToString()+"&type=zp";
 				}
+				sdr.Close();
 			}
 		}
 

@@ -22,6 +22,7 @@ namespace hy.usercontrol {
 					LatestLink.Text=dr.GetString(1).Trim()+"("+dr.GetDateTime(2).ToString()+")";
 					ViewState["s"]="show_zx.aspx?id="+dr.GetInt32(0).ToString()+"&type=gq";
 				}
+				dr.Close();
 			}
 		}
 

@@ -53,6 +53,7 @@ namespace hy.usercontrol
 				d_web.Text = mdr["d_web"].ToString();
 				d_email.Text = mdr["d_email"].ToString();
 			}
+			mdr.Close();
 		}
 	
 		#region Web 窗体设计器生成的代码

@@ -29,24 +29,28 @@ namespace hy.usercontrol
 				zx.Visible=true;
 				zx.DataSource=cdb.doDataReader(s);;
 				zx.DataBind();
+				((System.Data.SqlClient.SqlDataReader)zx.DataSource).Close();
 			}
 			if(_type.Trim()=="zp")
 			{
 				zp.Visible=true;
 				zp.DataSource=cdb.doDataReader(s);;
 				zp.DataBind();
+				((System.Data.SqlClient.SqlDataReader)zp.DataSource).Close();
 			}
 			if(_type.Trim()=="gq")
 			{
 				gq.Visible=true;
 				gq.DataSource=cdb.doDataReader(s);;
 				gq.DataBind();
+				((System.Data.SqlClient.SqlDataReader)gq.DataSource).Close();
 			}
 			if(_type.Trim()=="cp")
 			{
 				cp.Visible=true;
 				cp.DataSource=cdb.doDataReader(s);;
 				cp.DataBind();
+				((System.Data.SqlClient.SqlDataReader)cp.DataSource).Close();
 			}
 
 		}		

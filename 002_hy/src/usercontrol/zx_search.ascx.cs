@@ -34,6 +34,7 @@ namespace hy.usercontrol
 				this.Linkbutton5.Text=sdr.GetString(0).ToString();
 			if(sdr.Read())
 				this.Linkbutton6.Text=sdr.GetString(0).ToString();
+			sdr.Close();
 		}
 
 		#region Web 窗体设计器生成的代码
