@@ -74,6 +74,7 @@ namespace hy.usercontrol
 			ddlfirst.DataValueField="first_id";
 			ddlfirst.DataTextField="first_name";
 			ddlfirst.DataBind();
+			sdr.Close();
 			ddlfirst.SelectedIndex = ddlfirst.Items.IndexOf(ddlfirst.Items.FindByValue(_f1));
 		}
 		private void ssecond()
@@ -88,6 +89,7 @@ namespace hy.usercontrol
 			ddlsecond.DataValueField="second_id";
 			ddlsecond.DataTextField="second_name";
 			ddlsecond.DataBind();
+			sdr.Close();
 			ddlsecond.SelectedIndex = ddlsecond.Items.IndexOf(ddlsecond.Items.FindByValue(_f2));
 		}
 		private void sthird()
@@ -102,6 +104,7 @@ namespace hy.usercontrol
 			ddlthird.DataValueField="third_id";
 			ddlthird.DataTextField="third_name";
 			ddlthird.DataBind();
+			sdr.Close();
 			ddlthird.SelectedIndex = ddlthird.Items.IndexOf(ddlthird.Items.FindByValue(_f3));
 		}
 		private void Page_Load(object sender, System.EventArgs e)
