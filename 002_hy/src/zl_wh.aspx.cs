@@ -109,11 +109,12 @@ namespace hy
 				txtDwContent.Text = dwDataReader.IsDBNull(16)?"":dwDataReader.GetString(16).ToString();
 				binderDdlAddress(dwDataReader.GetInt32(26));
 			}
+			dwDataReader.Close();
 		}
 		private void su_Click(object sender, System.EventArgs e)
 		{
 			WebDataAccess.Organization dwInfo = new WebDataAccess.Organization();
-			dwInfo.d_id = Convert.ToInt16(companyIdLabel.Text.Trim());
+			dwInfo.d_id = Convert.ToInt32(companyIdLabel.Text.Trim());
 			dwInfo.d_qname = txtDqname.Text.Trim();
 			dwInfo.d_addr = txtadr.Text.Trim();
 			dwInfo.d_ren = contactNameBox.Text.Trim();
