@@ -51,13 +51,24 @@ namespace hy
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["userid"] == null)
+			{
+				if(Request.IsAuthenticated)
+				{
+					WebDataAccess.OrganizationOperations dwLogin = new WebDataAccess.OrganizationOperations();
+					System.Collections.Hashtable parmsID = dwLogin.userLogin(this.Context.User.Identity.Name);
+					Session["userid"] = parmsID["@userid"].ToString();
+				}
+				else
+					Response.Redirect("error.aspx");
+			}
 			if(!IsPostBack)
 				binderdatagrid();
 			((hy.usercontrol.other_hf)this.FindControl("Other_hf1")).co = "修改添加您单位的部门信息。";
 		}
 		private void binderdatagrid()
 		{
-			string strConnection = "select * from tbumen where d_id=" + int.Parse(Request.QueryString["id"].Trim());
+			string strConnection = "select * from tbumen where d_id=" + int.Parse(Session["userid"].ToString());
 			WebDataAccess.Database dbConnection = new WebDataAccess.Database();
 			System.Data.DataSet objDataStudent = dbConnection.createDataSet(strConnection,"bumen");
 			DataGrid1.DataSource = objDataStudent.Tables["bumen"].DefaultView;
@@ -115,7 +126,7 @@ namespace hy
 			string addSql = "insert into tbumen(d_id,b_name,b_tel) values(@d_id,@b_name,@b_tel)";
 			WebDataAccess.Database dbConnect = new WebDataAccess.Database();
 			WebDataAccess.Parameters parm = new WebDataAccess.Parameters();
-			parm.Add("@d_id",Request.QueryString["id"].Trim());
+			parm.Add("@d_id",Session["userid"].ToString());
 			parm.Add("@b_name",departmentNameBox.Text.Trim());
 			parm.Add("@b_tel",txttel.Text.Trim());
 			dbConnect.doNonQuery(addSql,parm);

@@ -70,10 +70,14 @@ namespace hy.Tests
 		{
 			var b = new Browser();
 			Member.Register(b);
-			b.Get(Regex.Match(b.Html, "part\\.aspx\\?id=\\d+").Value);
+			string part = Regex.Match(b.Html, "part\\.aspx\\?id=\\d+").Value;
+			b.Get(part);
 			b.Post("LinkButton1!", "");
 			b.Post("departmentNameBox", "财务部", "txttel", "010-5", "Button1", "保存");
 			Assert.Contains("<td>财务部</td><td>010-5</td>", b.Html);
+			var o = new Browser();
+			Member.Register(o);
+			Assert.DoesNotContain("财务部", o.Get(part));	// another member opening this company's id sees only its own departments
 			b.Post(Target(b, "编辑") + "!", "");
 			var boxes = Regex.Matches(b.Html, "name=\"(DataGrid1\\$[^\"]+)\"");
 			b.Post(boxes[0].Groups[1].Value, "人事部", boxes[1].Groups[1].Value, "010-6", Target(b, "更新") + "!", "");
