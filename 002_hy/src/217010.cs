@@ -320,7 +320,7 @@ namespace hy {
 			#region Methods
 
 				private void Page_Load(object sender, System.EventArgs e) {
-					
+				if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
 				}
 
         protected override void OnInit(EventArgs e) {
@@ -976,6 +976,7 @@ private void Button1_Click(object sender, System.EventArgs e) {
 			#region Methods
 
 private void Page_Load(object sender, System.EventArgs e) {
+				if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
                   if(!IsPostBack)
 	            bindData();
 				}
@@ -1104,7 +1105,7 @@ aptm.Clear(); this.bindData();
 			#region Methods
 
 				private void Page_Load(object sender, System.EventArgs e) {
-				
+				if(!Request.IsAuthenticated) Response.Redirect("../login.aspx");
 				
                   if(!IsPostBack)
 	            bindData();

@@ -25,6 +25,13 @@ namespace hy.Tests
 			Assert.Contains("parent.location.href='../hy_main.aspx'", b.Html);
 			b.Get("admin_hy/adminindex.aspx");
 			Assert.EndsWith("/login.aspx", b.Url.AbsolutePath);
+			Assert.Contains("parent.location.href='../login.aspx'", b.Get("admin_hy/admin.aspx"));
+			Assert.DoesNotContain("ServerCpuCount", b.Html);
+			foreach (string page in new[] { "over_gg.aspx", "over_jj.aspx", "backupdata.aspx" })
+			{
+				b.Get("admin_hy/" + page);
+				Assert.EndsWith("/login.aspx", b.Url.AbsolutePath);
+			}
 		}
 
 		[Fact]

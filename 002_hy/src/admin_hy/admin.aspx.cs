@@ -50,7 +50,11 @@ namespace hy.admin_hy
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!Request.IsAuthenticated) Response.Write("<script>parent.location.href='../login.aspx'</script>");
+			if(!Request.IsAuthenticated)
+			{
+				Response.Write("<script>parent.location.href='../login.aspx'</script>");
+				Response.End();
+			}
 		}
 
 		#region Web 窗体设计器生成的代码
