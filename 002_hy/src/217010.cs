@@ -802,12 +802,12 @@ private void data_DeleteCommand_1(object source, System.Web.UI.WebControls.DataL
                 string s_sz_id=cdb.selectSZhi("select second_id from tthird_class where third_id="+Convert.ToInt32(Request.QueryString["id"])).ToString();
                 z_sql="select * from tthird_class where second_id="+s_sz_id;//再重建该专业以下得全部目录
                 string z_path="../xmlfolder/classfolder/"+s_sz_id+"third_class.xml";//新生成的文件名称
-                cdb.writeDsXml(cdb.createDataSet(z_sql),Server.MapPath(z_path));
 
               WebDataAccess.Parameters  delqv=new WebDataAccess.Parameters();
         		delqv.Add("@tn","tthird_class");
         		delqv.Add("@tw"," third_id="+Convert.ToInt32(Request.QueryString["id"].Trim()));
         		cdb.doProcedure("del_w",delqv);
+                cdb.writeDsXml(cdb.createDataSet(z_sql),Server.MapPath(z_path));
         		delqv.Clear();
     }
     
@@ -895,6 +895,7 @@ private void Button1_Click(object sender, System.EventArgs e) {
 					{
 						z_sql="select * from tfirst_class";
 						string z_path="../xmlfolder/classfolder/tfirst_class.xml";//新生成的文件名称
+						cm.delC(Request.QueryString["id"],c,c1);
 					        cdb.writeDsXml(cdb.createDataSet(z_sql),Server.MapPath(z_path));	
 					}
 					else if(Request.QueryString["c"]=="second_id")
@@ -902,10 +903,11 @@ private void Button1_Click(object sender, System.EventArgs e) {
 						string org_fid=cdb.selectSZhi("select first_id from tsecond_class where second_id="+Convert.ToInt32(Request.QueryString["id"])).ToString();
 						z_sql="select * from tsecond_class where first_id="+org_fid;//再重建该专业以下得全部目录
 						string z_path="../xmlfolder/classfolder/"+org_fid+"tsecond_class.xml";//新生成的文件名称
+						cm.delC(Request.QueryString["id"],c,c1);
 					        cdb.writeDsXml(cdb.createDataSet(z_sql),Server.MapPath(z_path));	
 					
 					}
-					
+					else
 					cm.delC(Request.QueryString["id"],c,c1);
 					result.Text="删除成功";
 					}

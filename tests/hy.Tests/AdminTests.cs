@@ -69,8 +69,10 @@ namespace hy.Tests
 			Assert.Contains("您操作的类别下有单位信息", b.Html);
 			b.Post("Button1", "强行删除");
 			Assert.Contains("操作成功", b.Html);
+			Assert.DoesNotContain("树戊新", b.Get("xmlfolder/classfolder/" + s2 + "third_class.xml"));	// the cache is written after the delete
 			b.Get("admin_hy/delete_class.aspx?id=" + s2 + "&c=second_id&t=tthird_class");
 			Assert.Contains("删除成功", b.Html);
+			Assert.DoesNotContain("树丁新", b.Get("xmlfolder/classfolder/" + z + "tsecond_class.xml"));
 			Assert.True(Shows(b, "showhy.aspx?id=" + z, "树丁新", false));
 			Assert.Contains("全部行业", b.Html);
 			Assert.Null(Id(b, "树戊新"));
