@@ -1120,9 +1120,10 @@ aptm.Clear(); this.bindData();
 	                sql="select d_id,d_qname,d_order,jj_date from tdw_xx where jj_date<@jj_date and d_order<>0";
                         WebDataAccess.Parameters aptm = new WebDataAccess.Parameters();
                         aptm.Add("@jj_date",dt.ToString());
-						DataGrid1.DataSource=cdb.doDataReader(sql,aptm);
+						System.Data.SqlClient.SqlDataReader dr=cdb.doDataReader(sql,aptm);
+						DataGrid1.DataSource=dr;
 						DataGrid1.DataBind();
-				
+						dr.Close();
 				aptm.Clear();			}
 
         protected override void OnInit(EventArgs e) {
