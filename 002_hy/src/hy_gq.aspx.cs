@@ -262,7 +262,7 @@ namespace hy
 					CurrentPage = PageCount;
 					break;
 				case "go":
-					int a=Convert.ToInt32(lblCurrentPage.Text.Trim());
+					int a; int.TryParse(lblCurrentPage.Text.Trim(),out a);
 					if ((a > 0) && (a <= PageCount))
 						CurrentPage =Convert.ToInt32(lblCurrentPage.Text.Trim());
 					break;

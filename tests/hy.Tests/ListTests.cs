@@ -61,6 +61,9 @@ namespace hy.Tests
 			Assert.Single(second);
 			Assert.DoesNotContain(second[0], first);
 			Assert.Equal("2", b.Value("lblCurrentPage"));
+			b.Post("lblCurrentPage", "abc", "GoLink!");
+			Assert.Equal(second, Titles(b.Html, "gq"));
+			Assert.Equal("2", b.Value("lblCurrentPage"));
 		}
 
 		[Fact]
