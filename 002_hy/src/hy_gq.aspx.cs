@@ -85,7 +85,7 @@ namespace hy
 					{
 						WebDataAccess.Database bs=new WebDataAccess.Database();
 						string cname=bs.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["gq_id"])).ToString();
-						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+cname+"</font>发布的供求信息：";
+						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+Server.HtmlEncode(cname)+"</font>发布的供求信息：";
 					}
 					else
 					{
@@ -104,7 +104,7 @@ namespace hy
 					{
 						WebDataAccess.Database bs=new WebDataAccess.Database();
 						string cname=bs.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["gq_id"])).ToString();
-						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+cname+"</font>发布的供求信息：";
+						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+Server.HtmlEncode(cname)+"</font>发布的供求信息：";
 					}
 					else
 						LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;您搜索的关键词： " + Server.HtmlEncode(Session["key_s"].ToString());

@@ -95,7 +95,7 @@ namespace hy
 					{
 						Database db1 = new Database();
 						string d_qname = db1.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["zp_id"])).ToString();
-						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+d_qname+"</font>发布的招聘信息：";
+						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+HttpUtility.HtmlEncode(d_qname)+"</font>发布的招聘信息：";
 					}
 					else if(Request.QueryString["zpall"]=="all")
 						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是近2000条招聘信息：";
@@ -115,7 +115,7 @@ namespace hy
 					{
 						Database db1 = new Database();
 						string d_qname = db1.selectSZhi("select d_qname from tdw_xx where d_id ="+SafeId(Request.QueryString["zp_id"])).ToString();
-						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+d_qname+"</font>发布的招聘信息：";
+						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>"+HttpUtility.HtmlEncode(d_qname)+"</font>发布的招聘信息：";
 					}
 					else if(Request.QueryString["zpall"]=="all")
 						LabelKey.Text = "&nbsp;<img src=images/i2.gif>&nbsp;以下是近2000条招聘信息：";

@@ -80,7 +80,9 @@ namespace hy.Tests
 		{
 			var b = new Browser();
 			string name = Member.Register(b);
-			foreach (var s in new[] { new[] { "cp", "Cp_search1" }, new[] { "zp", "Zp_search1" }, new[] { "zx", "Zx_search11" } })
+			b.Get("zl_wh.aspx");
+			b.Post("txtDqname", name + "公司 & Co", "saveButton", "保存修改");
+			foreach (var s in new[] { new[] { "cp", "Cp_search1" }, new[] { "gq", "Gq_search1" }, new[] { "zp", "Zp_search1" }, new[] { "zx", "Zx_search11" } })
 			{
 				string title = Word();
 				Publish(b, s[0], title);
@@ -88,7 +90,8 @@ namespace hy.Tests
 				Assert.Equal(new[] { title }, Titles(b.Html, s[0]));
 				string company = Regex.Match(b.Html, "show_hy.aspx\\?id=(\\d+)").Groups[1].Value;
 				b.Get("hy_" + s[0] + ".aspx?" + s[0] + "_id=" + company);
-				Assert.Contains(name + "公司", b.Html);
+				Assert.Contains(name + "公司 &amp; Co", b.Html);
+				if (s[0] != "zx") Assert.DoesNotContain(name + "公司 & Co", b.Html);
 				Assert.Contains(title, Titles(b.Html, s[0]));
 			}
 		}
