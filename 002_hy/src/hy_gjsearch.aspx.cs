@@ -110,6 +110,8 @@ namespace hy
 			{
 				if (key.Text!=string.Empty ||key.Text!="")
 					Session["key_s"] = key.Text.Trim();
+				else
+					Session["key_s"] = string.Empty;
 				if (IndustryOption.Checked)
 				{
 					bindHy("hy");

@@ -116,6 +116,9 @@ namespace hy.Tests
 			Assert.Equal("/hy_hy.aspx?w=" + home, b.Url.PathAndQuery);
 			Assert.Contains(name + "公司", b.Html);
 			b.Get("hy_gjsearch.aspx");
+			b.Post("key", "", "lbAddress", home, "lb", "IndustryOption", "Button1", "搜索");
+			Assert.DoesNotContain(name + "公司", b.Html);
+			b.Get("hy_gjsearch.aspx");
 			b.Post("key", title, "lbAddress", home, "lb", "SupplyOption", "Button1", "搜索");
 			Assert.Equal(new[] { title }, Titles(b.Html, "gq"));
 			b.Get("hy_gq.aspx?w=" + away);
