@@ -254,7 +254,7 @@ namespace hy
 		#region 绑定Datalist
 		/// <summary>
 		/// Without a keyword, all three hy values must be present. With a keyword, either no hy
-		/// value is given (with or without w), or all three are given together with w.
+		/// value is given, or all three are given; w may come with either.
 		/// </summary>
 		private void BindDataList()
 		{
@@ -301,6 +301,11 @@ namespace hy
 					sql = "select d_id,d_qname,d_addr,d_zy,d_content,add_date,d_order from tdw_xx where  a_id in("+w+") and first_id="+hy1+" and second_id="+hy2+" and third_id="+hy3+" and "+strwhere;
 					sqlc = "select count(*) from tdw_xx where  a_id in("+w+") and  first_id="+hy1+" and second_id="+hy2+" and third_id="+hy3+" and "+sqlcount;
 									
+				}
+				else if(hy1 != string.Empty &&  hy2 != string.Empty && hy3 != string.Empty && w== string.Empty)
+				{
+					sql = "select d_id,d_qname,d_addr,d_zy,d_content,add_date,d_order from tdw_xx where first_id="+hy1+" and second_id="+hy2+" and third_id="+hy3+" and "+strwhere;
+					sqlc = "select count(*) from tdw_xx where first_id="+hy1+" and second_id="+hy2+" and third_id="+hy3+" and "+sqlcount;
 				}
 			}	
 			Database db1 = new Database();

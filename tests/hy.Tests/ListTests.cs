@@ -131,6 +131,11 @@ namespace hy.Tests
 			b.Get("hy_gq.aspx?" + industry);
 			Assert.Contains(">>>", b.Html);
 			Assert.NotEmpty(Titles(b.Html, "gq"));
+			b.Get("hy_gjsearch.aspx");
+			b.Post("LinkButton2!");
+			b.Post("AddressKey", name, "lbAddress1", home, "Button2", "搜索");
+			b.Get("hy_hy.aspx?" + industry);
+			Assert.Contains(name + "公司", b.Html);
 		}
 
 		[Fact]
