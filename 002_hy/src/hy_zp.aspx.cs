@@ -214,7 +214,7 @@ namespace hy
 					if(Request.QueryString["zpall"]=="all")
 					{
 						sql = "select top 2000 td.d_id,td.d_qname,tz.zp_content,tz.zp_title,tz.zp_id,tz.zp_date from tdw_xx td,tzp tz where td.d_id=tz.d_id";
-						sqlc = "select  count(*) from tdw_xx td,tzp tz where td.d_id=tz.d_id";
+						sqlc = "select  count(*) from (select top 2000 td.d_id from tdw_xx td,tzp tz where td.d_id=tz.d_id) t";
 					}
 					else
 					{
@@ -227,7 +227,7 @@ namespace hy
 					if(Request.QueryString["zpall"]=="all")
 					{
 						sql = "select top 2000 td.d_id,td.d_qname,tz.zp_content,tz.zp_title,tz.zp_id,tz.zp_date from tdw_xx td,tzp tz where td.d_id=tz.d_id";
-						sqlc = "select  count(*) from tdw_xx td,tzp tz where td.d_id=tz.d_id";
+						sqlc = "select  count(*) from (select top 2000 td.d_id from tdw_xx td,tzp tz where td.d_id=tz.d_id) t";
 					}
 					else
 					{
