@@ -29,18 +29,25 @@ namespace hy
 				if (s==null)
 				{ 
 				mdb = new WebDataAccess.Database();
+				s = string.Empty;
 				sdr = mdb.doDataReader("select m_name from tmainsearch");
+				try
+				{
 				if (sdr.Read()) s +=sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
 				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
+				}
+				finally
+				{
 				sdr.Close();
+				}
 				Cache.Insert("s",s,new System.Web.Caching.CacheDependency(Server.MapPath("cache.xml")));
 				}
 				WebDataAccess.Database mmdb = new WebDataAccess.Database();
-				string[] list = mmdb.fkstring('|',Cache["s"].ToString());
+				string[] list = mmdb.fkstring('|',s);
 				for (int i=0;i<list.Length;i++) ((System.Web.UI.WebControls.LinkButton)this.FindControl("LinkButton"+(i+1).ToString())).Text=list[i];
 			}
 					}
