@@ -45,6 +45,7 @@ namespace hy.Tests
 			var b = new Browser();
 			string d = Company(b, add + ".aspx"), T = char.ToUpper(t[0]) + t.Substring(1), title = "题" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			string list = "hy_" + t + ".aspx?" + t + "_id=" + d;
+			if (t == "cp") Assert.Contains("只可以上传图片", b.Post("d_id", d, "cptitle", title, "txtCpContent", "<b>好</b>", "p_photo", Upload("a.txt", "GIF89a-0"), "Button1", "添加"));
 			if (t == "cp") b.Post("d_id", d, "cptitle", title, "txtCpContent", "<b>好</b>", "p_photo", Upload("a.gif", "GIF89a-1"), "Button1", "添加");
 			else b.Post("d_id", d, t + "title", title, "txt" + T + "Content", "<b>好</b>", "Button1", "添加");
 			Assert.Contains("加入成功", b.Html);

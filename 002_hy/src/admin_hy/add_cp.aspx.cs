@@ -67,8 +67,13 @@ namespace hy.admin_hy
 			string photoname=System.IO.Path.GetFileName(f.Substring(f.LastIndexOf("\\")+1));
 			common cm=new common() ;
 			photoname=cm.get_d()+"_"+photoname ;
-			string extname=f.Substring(f.LastIndexOf(".")+1);
-
+			string extname=f.Substring(f.LastIndexOf(".")+1).ToLower();
+			//检测一下格式是图片格式gif jpg bmp
+			if(f!=string.Empty && extname!="jpg" && extname!="gif" && extname!="bmp")
+			{
+				Response.Write("<script>alert('只可以上传图片')</script>");
+				return;
+			}
 			
 			string folder=Server.MapPath("../p_photo");
 			string target=System.IO.Path.Combine(folder,photoname);

@@ -156,6 +156,13 @@ namespace hy.admin_hy
             }
             else
             {
+                string f = p_photo.PostedFile.FileName;
+                string extname = f.Substring(f.LastIndexOf(".") + 1).ToLower();
+                if (extname != "jpg" && extname != "gif" && extname != "bmp")
+                {
+                    Response.Write("<script>alert('只可以上传图片')</script>");
+                    return;
+                }
                 sql = "update tcp set cp_title=@cp_title,cp_content=@cp_content,cp_photo=@cp_photo,flag=@flag where cp_id=" + Convert.ToInt32(Request.QueryString["id"].Trim());
                 string str = postFile(Request.QueryString["id"].Trim());
                 p.Add("@cp_title", txtCpTitle.Text.Trim());
