@@ -123,6 +123,7 @@ namespace hy.admin_hy
                 binderDdlAddress(sdr.GetInt32(26));
                 #endregion
             }
+            sdr.Close();
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
@@ -186,7 +187,7 @@ namespace hy.admin_hy
         protected void su_Click(object sender, EventArgs e)
         {
             WebDataAccess.Organization comdw = new WebDataAccess.Organization();
-            comdw.d_id = Convert.ToInt16(CompanyIdLabel.Text.Trim());
+            comdw.d_id = Convert.ToInt32(CompanyIdLabel.Text.Trim());
             comdw.d_da = AgentPasswordBox.Text.Trim();
             comdw.d_wen = CompanyPasswordBox.Text.Trim();
             comdw.d_qname = txtDqname.Text.Trim();
@@ -223,7 +224,7 @@ namespace hy.admin_hy
             db.doNonQuery(sql, p);
             p.Clear();
             Response.Write("<script>alert('操作成功')</script>");
-            Response.Redirect("update_dw.aspx");
+            Response.Write("<script>location.href='update_dw.aspx'</script>");
         }
     }
 }
