@@ -61,7 +61,7 @@ namespace hy.admin_hy
 				string n= File1.PostedFile.FileName;     
 				nn=System.IO.Path.GetFileName(n);   
 				//取得上传文件后缀名
-				string tp=nn.Substring(nn.LastIndexOf(".")+1);
+				string tp=nn.Substring(nn.LastIndexOf(".")+1).ToLower();
 				if((tp=="jpg") || (tp=="gif")||(tp=="bmp"))
 				{
 					if(this.photo=="hxp")
