@@ -95,6 +95,8 @@ namespace hy.admin_hy
 				WebDataAccess.Database cdb=new Database();
 				SqlDataReader drd=cdb.doDataReader(sql);
 				string returnstring=string.Empty;
+				try
+				{
 				while(drd.Read ())
 				{
 					returnstring+="<a  target='_blank' href='../show_hy.aspx?id="+drd.GetInt32(0).ToString()+ "'>"+drd.GetInt32(0).ToString()+"</a>>";
@@ -105,7 +107,11 @@ namespace hy.admin_hy
 				else
 					message.InnerHtml="<font color=red><a href='add_dw.aspx' >无此记录,点此添加</a></font>";
 
+				}
+				finally
+				{
 				drd.Close();
+				}
 				
 			}
 			else
@@ -126,7 +132,7 @@ namespace hy.admin_hy
 			{
 				string f=File1.PostedFile.FileName;
 				filename=System.IO.Path.GetFileName(f.Substring(f.LastIndexOf("\\")+1));
-				string digname=filename.Substring(filename.LastIndexOf(".")+1);
+				string digname=filename.Substring(filename.LastIndexOf(".")+1).ToLower();
 				//检测一下格式是图片格式gif jpg bmp
 				if(digname=="jpg"||digname=="gif"||digname=="bmp")
 				{

@@ -61,6 +61,7 @@ namespace hy.admin_hy
 			sql="select d_id,d_name,d_q,d_pwd from tdw_xx where d_q<6 and d_q>0";
 			DataGrid1.DataSource=cdb.doDataReader(sql);
 			DataGrid1.DataBind();
+			((System.Data.SqlClient.SqlDataReader)DataGrid1.DataSource).Close();
 		}
 
 		private void Button1_Click(object sender, System.EventArgs e)

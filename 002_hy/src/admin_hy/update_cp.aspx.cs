@@ -60,13 +60,19 @@ namespace hy.admin_hy
             string ss = "select * from tcp where cp_id=" + Convert.ToInt32(id);
             WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(ss);
+            try
+            {
             if (sdr.Read())
             {
                 txtCpContent.Text = sdr.GetString(3);
                 txtCpTitle.Text = sdr.GetString(2);
                 ddlFlag.SelectedValue = sdr.GetInt16(6).ToString();
             }
+            }
+            finally
+            {
             sdr.Close();
+            }
         }
         protected void Button2_Click(object sender, EventArgs e)
         {

@@ -58,13 +58,19 @@ namespace hy.admin_hy
             string ss = "select * from tgq where gq_id=" + Convert.ToInt32(id);
             WebDataAccess.Database db = new WebDataAccess.Database();
             SqlDataReader sdr = db.doDataReader(ss);
+            try
+            {
             if (sdr.Read())
             {
                 txtGqContent.Text = sdr.GetString(3);
                 txtGqTitle.Text = sdr.GetString(2);
                 ddlFlag.SelectedValue = sdr.GetInt16(5).ToString();
             }
+            }
+            finally
+            {
             sdr.Close();
+            }
         }
         protected void Button2_Click(object sender, EventArgs e)
         {

@@ -110,6 +110,8 @@ namespace hy.admin_hy
 			this.Panel1.Visible=true;
 			string sql="select * from tgg where gg_id="+Convert.ToInt32(Request.QueryString["id"].Trim());
 			System.Data.SqlClient.SqlDataReader sdr=this.cdb.doDataReader(sql);
+			try
+			{
 			if(sdr.Read())
 			{
 				this.gg_id.Text=sdr.GetInt32(0).ToString();
@@ -133,7 +135,11 @@ namespace hy.admin_hy
 				else
 					this.gg_flag.SelectedIndex=1;
 			}
+			}
+			finally
+			{
 			sdr.Close();
+			}
 		}
 		
 		private void Button3_Click(object sender, System.EventArgs e)
