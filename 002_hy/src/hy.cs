@@ -638,6 +638,8 @@ public class safe_wh : Page
 
 	private void Button1_Click(object sender, System.EventArgs e)
 	{
+		//会话已过期时重新载入本页
+		if(Session["ypwd"]==null) Response.Redirect("safe_wh.aspx");
 		//先检查原始密码
 		if(checkP())
 		{

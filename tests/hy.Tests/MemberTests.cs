@@ -100,6 +100,9 @@ namespace hy.Tests
 			Assert.Contains("您输入的原密码不正确", b.Html);
 			b.Post("OldPassword", "new1", "NewPassword", "x", "ConfirmPassword", "x", "PasswordQuestion", "q", "PasswordAnswer", "a", "Button1", "保存");
 			Assert.Contains("操作成功", b.Html);
+			var v = new Browser { Html = b.Html, Url = b.Url };
+			v.Post("OldPassword", "x", "NewPassword", "y", "ConfirmPassword", "y", "PasswordQuestion", "q", "PasswordAnswer", "a", "Button1", "保存");
+			Assert.EndsWith("/error.aspx", v.Url.AbsolutePath);
 		}
 
 		[Fact]
