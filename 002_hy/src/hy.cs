@@ -213,7 +213,7 @@ public class NewsPage : Page
 				CurrentPage = PageCount;
 				break;
 			case "go":
-				int imj=Convert.ToInt32(lblCurrentPage.Text.Trim());
+				int imj; int.TryParse(lblCurrentPage.Text.Trim(),out imj);
 				if(imj > 0 && imj <= PageCount)
 				CurrentPage = Convert.ToInt32(lblCurrentPage.Text.Trim());
 				break;
