@@ -320,7 +320,7 @@ public class MessageBoard : Page
 	private string getBh()
 	{
 		string getRandom;
-		getRandom="LY"+DateTime.Now.Year.ToString()+DateTime.Now.Month.ToString()+DateTime.Now.Day.ToString()+DateTime.Now.Hour.ToString()+DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString();
+		getRandom="LY"+DateTime.Now.ToString("yyyyMMddHHmmssfff");
 		return getRandom;
 	}
 
@@ -390,7 +390,7 @@ public class MessageBoard : Page
 	/// </summary>
 	private void clearForm()
 	{
-		txtId.Text="LY"+DateTime.Now.Year.ToString()+DateTime.Now.Month.ToString()+DateTime.Now.Day.ToString()+DateTime.Now.Hour.ToString()+DateTime.Now.Minute.ToString()+DateTime.Now.Second.ToString();
+		txtId.Text="LY"+DateTime.Now.ToString("yyyyMMddHHmmssfff");
 		txtName.Text="";
 		txtGongSi.Text="";
 		txtAddr.Text="";

@@ -34,6 +34,9 @@ namespace hy.Tests
 			b.Get("ly.aspx");
 			string id = b.Value("txtId");
 			Assert.StartsWith("LY", id);
+			var o = new Browser();
+			o.Get("ly.aspx");
+			Assert.NotEqual(id, o.Value("txtId"));
 			b.Post("txtName", "张三", "txtEmail", "a@b.com", "txtMemo", "你好", "btnLiuYan", "提交留言");
 			Assert.Contains("留言成功", b.Html);
 			b.Get("ly.aspx");
