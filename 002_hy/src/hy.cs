@@ -107,7 +107,7 @@ public class NewsPage : Page
 			}
 				else if(Request.QueryString["zxall"] == "all")
 				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是近2000条资讯信息：";
-			else				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;您搜索的关键词： " + Session["key_s"].ToString();
+			else				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;您搜索的关键词： " + Server.HtmlEncode(Session["key_s"].ToString());
 			CurrentPage=1;
 			ViewState["PageIndex"]		=1;
 			BindDataList();
