@@ -531,7 +531,7 @@ public class qupwd : Page
 		param.Clear();
 		Session.Remove("qupwd_name");
 		Response.Write("<script>alert('操作成功，请登录')</script>");
-		Response.Redirect("login.aspx");
+		Response.Write("<script>location.href='login.aspx'</script>");
 	}
 
 

@@ -114,7 +114,7 @@ namespace hy.Tests
 			v.Get("qupwd.aspx");
 			v.Post("txtName", name, "PasswordQuestion", Member.Question, "PasswordAnswer", Member.Answer, "Button1", "下一步");
 			v.Post("txtName", name, "newPwd", "got1", "Button2", "保存新密码");
-			Assert.EndsWith("/login.aspx", v.Url.AbsolutePath);
+			Assert.Contains("<script>location.href='login.aspx'</script>", v.Html);
 			b.Get("safe_wh.aspx");
 			b.Post("OldPassword", "got1", "NewPassword", "x", "ConfirmPassword", "x", "PasswordQuestion", "q", "PasswordAnswer", "a", "Button1", "保存");
 			Assert.Contains("操作成功", b.Html);
