@@ -117,8 +117,7 @@ namespace hy.usercontrol
 				{
 					Session["userid"] = ht["@userid"].ToString();
 					Session["username"] = txtName.Text.Trim();
-					Session["userp"] = ht["@userp"].ToString();//调用Forms验证
-					FormsAuthentication.RedirectFromLoginPage(txtName.Text,RememberMe.Checked);
+					Session["userp"] = ht["@userp"].ToString();
 					//调用checkUserq方法判断用户权限。
 					int userpower = WebDataAccess.OrganizationOperations.checkUserq(Session["userp"].ToString());
 					if (userpower==0)
@@ -126,6 +125,8 @@ namespace hy.usercontrol
 						Session.Abandon();
 						Response.Redirect("fuwu1.aspx");
 					}
+					//调用Forms验证
+					FormsAuthentication.RedirectFromLoginPage(txtName.Text,RememberMe.Checked);
 					if (userpower<6)
 					{
 						Response.Redirect("admin_hy/adminindex.aspx");
