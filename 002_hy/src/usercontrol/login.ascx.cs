@@ -97,6 +97,8 @@ namespace hy.usercontrol
 			{
                 if(Session["xpCode"]!=null && Session["xpCode"].ToString()==rndnumber.Text.Trim().ToUpper())
 			{
+				//验证码只用一次：验证后换一个新的
+				createCode();
 				WebDataAccess.Organization dw = new Organization();
 				dw.d_name = txtName.Text.Trim();
 					//哈希加密
@@ -137,6 +139,7 @@ namespace hy.usercontrol
 			}
 			else
 			{
+				createCode();
 				result.Visible = true;
 				result.Text = "您输入的验证码不正确";
 					result.ForeColor=Color.Red;
