@@ -85,7 +85,7 @@ public class NewsPage : Page
 				{
 					Database dba = new Database();
 					string qname= dba.selectSZhi("select d_qname from tdw_xx where d_id =" + toId(Request.QueryString["zx_id"])).ToString();
-					LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>" + qname + "</font>发布的资讯信息：";
+					LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>" + Server.HtmlEncode(qname) + "</font>发布的资讯信息：";
 				}
 				else if(Request.QueryString["zxall"] == "all")
 					LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是近2000条资讯信息：";
@@ -103,7 +103,7 @@ public class NewsPage : Page
 			{
 				Database dbd = new Database();
 				string qname= dbd.selectSZhi("select d_qname from tdw_xx where d_id =" + toId(Request.QueryString["zx_id"])).ToString();
-				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>" + qname + "</font>发布的资讯信息：";
+				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是<font color=red>" + Server.HtmlEncode(qname) + "</font>发布的资讯信息：";
 			}
 				else if(Request.QueryString["zxall"] == "all")
 				LabelKey.Text="&nbsp;<img src=images/i2.gif>&nbsp;以下是近2000条资讯信息：";
@@ -153,7 +153,7 @@ public class NewsPage : Page
 		if(Request.QueryString["zx_id"] == null)
 		if(Session["key_s"] == null || Session["key_s"].ToString()==null || Session["key_s"].ToString()==string.Empty || Session["key_s"].ToString() == "")
 		if(Request.QueryString["zxall"] == "all")			{
-				sql="select top 2000 td.d_id,td.d_qname,tz.zx_content,tz.zx_title,tz.zx_id,tz.zx_date from tdw_xx td,tzx tz where td.d_id=tz.d_id ";				sqlc="select  count(*) from tdw_xx td,tzx tz where td.d_id=tz.d_id ";			}
+				sql="select top 2000 td.d_id,td.d_qname,tz.zx_content,tz.zx_title,tz.zx_id,tz.zx_date from tdw_xx td,tzx tz where td.d_id=tz.d_id ";				sqlc="select  count(*) from (select top 2000 td.d_id from tdw_xx td,tzx tz where td.d_id=tz.d_id) t";			}
 			else			{
 				sql="select  td.d_id,td.d_qname,tz.zx_content,tz.zx_title,tz.zx_id,tz.zx_date from tdw_xx td,tzx tz where td.d_id=tz.d_id and td.first_id=" + hy1 + " and td.second_id=" + hy2 + " and td.third_id=" + hy3;
 				sqlc="select  count(*) from tdw_xx td,tzx tz where td.d_id=tz.d_id and td.first_id=" + hy1 + " and td.second_id=" + hy2 + " and td.third_id=" + hy3;
@@ -161,7 +161,7 @@ public class NewsPage : Page
 		else
 			if(Request.QueryString["zxall"] == "all")
 		{
-				sql="select top 2000 td.d_id,td.d_qname,tz.zx_content,tz.zx_title,tz.zx_id,tz.zx_date from tdw_xx td,tzx tz where td.d_id=tz.d_id ";				sqlc="select  count(*) from tdw_xx td,tzx tz where td.d_id=tz.d_id ";
+				sql="select top 2000 td.d_id,td.d_qname,tz.zx_content,tz.zx_title,tz.zx_id,tz.zx_date from tdw_xx td,tzx tz where td.d_id=tz.d_id ";				sqlc="select  count(*) from (select top 2000 td.d_id from tdw_xx td,tzx tz where td.d_id=tz.d_id) t";
 		}
 		else
 		{
@@ -581,6 +581,8 @@ public class safe_wh : Page
 	{
 		sql="select d_pwd,d_wen,d_da from tdw_xx where d_id=" +Session["userid"].ToString();
 		SqlDataReader dr= cdb.doDataReader(sql);
+		try
+		{
 		if(dr.Read())
 		{
 		
@@ -588,7 +590,11 @@ public class safe_wh : Page
 			PasswordAnswer.Text=dr.GetString(2).ToString();
 			Session["ypwd"]=dr.GetString(0).ToString();
 		}
+		}
+		finally
+		{
 		dr.Close();
+		}
 	}
 	/// <summary>
 	/// 检查旧密码是否正确

@@ -91,7 +91,7 @@ namespace hy.Tests
 				string company = Regex.Match(b.Html, "show_hy.aspx\\?id=(\\d+)").Groups[1].Value;
 				b.Get("hy_" + s[0] + ".aspx?" + s[0] + "_id=" + company);
 				Assert.Contains(name + "公司 &amp; Co", b.Html);
-				if (s[0] != "zx") Assert.DoesNotContain(name + "公司 & Co", b.Html);
+				Assert.DoesNotContain(name + "公司 & Co", b.Html);
 				Assert.Contains(title, Titles(b.Html, s[0]));
 			}
 		}
