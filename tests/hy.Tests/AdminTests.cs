@@ -88,6 +88,9 @@ namespace hy.Tests
 			Send(b, "backupdata.aspx", "key", "BACKUP_CODE_PLACEHOLDER");
 			Assert.Contains("<a id=\"HyperLink1\" href=\"../backsql/hy_db.bak\">数据备份成功", b.Html);
 			Assert.Contains(name, Encoding.UTF8.GetString(b.Bytes("backsql/hy_db.bak", out _)));
+			var visitor = new Browser();
+			visitor.Get("backsql/hy_db.bak");
+			Assert.EndsWith("/login.aspx", visitor.Url.AbsolutePath);	// the backup is for signed-in users, as the page is
 			Send(b, "backupdata.aspx", "key", "PURGE_CODE_PLACEHOLDER");
 			Assert.Contains("您的数据库备份删除", b.Html);
 			Assert.DoesNotContain(name, Encoding.UTF8.GetString(b.Bytes("backsql/hy_db.bak", out _)));
