@@ -54,7 +54,7 @@ namespace hy.admin_hy
 				main.Add("@d_id",txtDid.Text.Trim());
 				main.Add("@b_name",txtBname.Text.Trim());
 				main.Add("@b_tel",txtBtel.Text.Trim());
-				db.doFProcedure("insertBumen",main);
+				db.doFProcedure("insertBumen",main).Close();
 				main.Clear();
 				return true;
 			}
