@@ -1,13 +1,13 @@
 #!/usr/bin/env bash
 # Starts the site: the SQL Server stand-in (when built), fastcgi-mono-server4 and nginx, all on 127.0.0.1.
 # Settings (environment): HY_PORT (site, 8080), HY_FCGI_PORT (9000), HY_DB (database file, default
-# 002_hy/db/hy.db; the stand-in listens on 127.0.0.1:14330, as web.config says). Stops all it started when it ends.
+# hy/db/hy.db; the stand-in listens on 127.0.0.1:14330, as web.config says). Stops all it started when it ends.
 set -u
 here=$(cd "$(dirname "$0")" && pwd)
-root="$here/002_hy/src"
+root="$here/hy/src"
 port=${HY_PORT:-8080}
 fcgi=${HY_FCGI_PORT:-9000}
-db=${HY_DB:-$here/002_hy/db/hy.db}
+db=${HY_DB:-$here/hy/db/hy.db}
 run=$(mktemp -d "${TMPDIR:-/tmp}/hy-run.XXXXXX")
 chmod 755 "$run"  # nginx's workers (user nobody) keep request bodies under it
 pids=()
@@ -17,7 +17,7 @@ trap 'exit 0' INT TERM
 
 dbdll=$(ls "$here"/stubs/SqlServer/bin/*/*/SqlServer.dll 2>/dev/null | head -n 1)
 if [ -n "$dbdll" ]; then
-	dotnet "$dbdll" 14330 "$db" "$here/002_hy/db/hy.sql" & pids+=($!)
+	dotnet "$dbdll" 14330 "$db" "$here/hy/db/hy.sql" & pids+=($!)
 fi
 
 mkdir -p "$run/logs" "$run/tmp"
