@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="reg3.aspx.cs" AutoEventWireup="false" Inherits="hy.user_reg" %>
+<%@ Page language="c#" Codebehind="user_reg.aspx.cs" AutoEventWireup="false" Inherits="hy.user_reg" %>
 <%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="RegistrationForm" Src="usercontrol/RegistrationForm.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="cxfoot" Src="usercontrol/cxfoot.ascx" %>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="main.aspx.cs" AutoEventWireup="false" Inherits="hy.wz_main" %>
+<%@ Page language="c#" Codebehind="wz_main.aspx.cs" AutoEventWireup="false" Inherits="hy.wz_main" %>
 <%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="main_search" Src="usercontrol/main_search.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="cxfoot" Src="usercontrol/cxfoot.ascx" %>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="main.2.aspx.cs" AutoEventWireup="false" Inherits="hy.zp_main" %>
+<%@ Page language="c#" Codebehind="zp_main.aspx.cs" AutoEventWireup="false" Inherits="hy.zp_main" %>
 <%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="zp_search" Src="usercontrol/zp_search.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="LatestZpLink" Src="usercontrol/LatestZpLink.ascx" %>

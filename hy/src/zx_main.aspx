@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="main.3.aspx.cs" AutoEventWireup="false" Inherits="hy.zx_main" %>
+<%@ Page language="c#" Codebehind="zx_main.aspx.cs" AutoEventWireup="false" Inherits="hy.zx_main" %>
 <%@ Register TagPrefix="uc1" TagName="logo_top" Src="usercontrol/logo_top.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="zx_search1" Src="usercontrol/zx_search1.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="zx_search" Src="usercontrol/zx_search.ascx" %>

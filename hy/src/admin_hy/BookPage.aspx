@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.BookPage" %>
+<%@ Page language="c#" Codebehind="BookPage.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.BookPage" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

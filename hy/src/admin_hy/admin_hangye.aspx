@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hangye" %>
+<%@ Page language="c#" Codebehind="../admin_hangye.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hangye" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

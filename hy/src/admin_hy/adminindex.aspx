@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.adminindex" %>
+<%@ Page language="c#" Codebehind="adminindex.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.adminindex" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Frameset//EN" >
 <HTML>
 	<HEAD>

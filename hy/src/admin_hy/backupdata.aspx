@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.backupdata" %>
+<%@ Page language="c#" Codebehind="backupdata.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.backupdata" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

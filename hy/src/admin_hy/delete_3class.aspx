@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.delete_3class" %>
+<%@ Page language="c#" Codebehind="delete_3class.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.delete_3class" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.admin_menu" %>
+<%@ Page language="c#" Codebehind="menu.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.admin_menu" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../217010.cs" AutoEventWireup="false" Inherits="hy.admin_hy.over_gg" %>
+<%@ Page language="c#" Codebehind="over_gg.aspx.cs" AutoEventWireup="false" Inherits="hy.admin_hy.over_gg" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>
