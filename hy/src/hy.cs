@@ -68,7 +68,7 @@ public class NewsPage : Page
 			hy3 = toId(Request.QueryString["hy3"]);
 		}
 		if(Request.QueryString["w"] != null)
-			w =toIdList(Request.QueryString["w"].ToString().Trim());
+			w =toIdList(Request.QueryString["w"].Trim());
 		if(!IsPostBack)
 		{
 			((other_dh)FindControl("Other_dh1")).ConsultLink.ForeColor=Color.Blue;
@@ -586,9 +586,9 @@ public class safe_wh : Page
 		if(dr.Read())
 		{
 		
-			PasswordQuestion.Text=dr.GetString(1).ToString();
-			PasswordAnswer.Text=dr.GetString(2).ToString();
-			Session["ypwd"]=dr.GetString(0).ToString();
+			PasswordQuestion.Text=dr.GetString(1);
+			PasswordAnswer.Text=dr.GetString(2);
+			Session["ypwd"]=dr.GetString(0);
 		}
 		}
 		finally
@@ -675,7 +675,7 @@ public class show_content : Page
 	private void Page_Load(object sender, EventArgs e)
 	{
 		//根据传来的参数获取相应的内容
-		string s=Request.QueryString["type"].ToString().Trim();
+		string s=Request.QueryString["type"].Trim();
 		switch(s)
 		{
 			case "zx":

@@ -96,7 +96,7 @@ namespace hy
 
 			// w is reduced to a digit list because it is spliced into an in(...) clause.
 			if(Request.QueryString["w"]!=null)
-				w=SafeIdList(Request.QueryString["w"].ToString().Trim());
+				w=SafeIdList(Request.QueryString["w"].Trim());
 					
 			if(!IsPostBack)
 			{

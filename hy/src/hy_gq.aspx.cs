@@ -60,7 +60,7 @@ namespace hy
 			}
 			//搜索地址参数
 			if (Request.QueryString["w"] != null)
-				w = SafeIdList(Request.QueryString["w"].ToString().Trim());
+				w = SafeIdList(Request.QueryString["w"].Trim());
 			if (!IsPostBack)
 			{
 				//保存模块统一的地址

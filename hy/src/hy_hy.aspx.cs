@@ -51,16 +51,16 @@ namespace hy
 			
 			//以下接收w参数，用于定位到招聘出现的地址
 				if(Request.QueryString["w"]!=null)
-					w= SafeIdList(Request.QueryString["w"].ToString().Trim());
+					w= SafeIdList(Request.QueryString["w"].Trim());
 
 			//以下接收行业参数
 				if(Request.QueryString["hy1"]!=null && Request.QueryString["hy2"]!=null && Request.QueryString["hy3"]!=null)
 				{
 					// SafeId lets only integer text reach the SQL strings below. Anything else
 					// becomes "0", and an empty value stays empty.
-					hy1 = SafeId(Request.QueryString["hy1"].ToString().Trim());
-					hy2 = SafeId(Request.QueryString["hy2"].ToString().Trim());
-					hy3 = SafeId(Request.QueryString["hy3"].ToString().Trim());
+					hy1 = SafeId(Request.QueryString["hy1"].Trim());
+					hy2 = SafeId(Request.QueryString["hy2"].Trim());
+					hy3 = SafeId(Request.QueryString["hy3"].Trim());
 				}
 			#region 分页
 				// This runs only on the first request. Postbacks rely on PageIndex, PageCount and
@@ -104,13 +104,13 @@ namespace hy
 					ViewState["PageIndex"]=1;
 					//获取行业参数
 					if(Request.QueryString["w"]!=null)
-						w= SafeIdList(Request.QueryString["w"].ToString().Trim());
+						w= SafeIdList(Request.QueryString["w"].Trim());
 			
 					if(Request.QueryString["hy1"]!=null && Request.QueryString["hy2"]!=null && Request.QueryString["hy3"]!=null)
 					{
-						hy1 = SafeId(Request.QueryString["hy1"].ToString().Trim());
-						hy2 = SafeId(Request.QueryString["hy2"].ToString().Trim());
-						hy3 = SafeId(Request.QueryString["hy3"].ToString().Trim());
+						hy1 = SafeId(Request.QueryString["hy1"].Trim());
+						hy2 = SafeId(Request.QueryString["hy2"].Trim());
+						hy3 = SafeId(Request.QueryString["hy3"].Trim());
 					}
 
 					// BindDataList must run before cans, because cans reads ViewState["rc"], which

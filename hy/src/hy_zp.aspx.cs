@@ -71,7 +71,7 @@ namespace hy
 			// w must be read before BindDataList, because the keyword query adds the area
 			// filter only when w is non-empty.
 			if(Request.QueryString["w"]!=null)
-				w= SafeIdList(Request.QueryString["w"].ToString().Trim());
+				w= SafeIdList(Request.QueryString["w"].Trim());
 			#region 显示条件
 			if(!IsPostBack)//以下是显示搜索条件，搜关键词或按行业分类
 			{

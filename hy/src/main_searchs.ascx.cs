@@ -33,12 +33,12 @@ namespace hy
 				sdr = mdb.doDataReader("select m_name from tmainsearch");
 				try
 				{
-				if (sdr.Read()) s +=sdr.GetString(0).ToString();
-				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
-				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
-				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
-				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
-				if (sdr.Read()) s = s+"|"+sdr.GetString(0).ToString();
+				if (sdr.Read()) s +=sdr.GetString(0);
+				if (sdr.Read()) s = s+"|"+sdr.GetString(0);
+				if (sdr.Read()) s = s+"|"+sdr.GetString(0);
+				if (sdr.Read()) s = s+"|"+sdr.GetString(0);
+				if (sdr.Read()) s = s+"|"+sdr.GetString(0);
+				if (sdr.Read()) s = s+"|"+sdr.GetString(0);
 				}
 				finally
 				{

@@ -40,7 +40,7 @@ namespace hy
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			((hy.usercontrol.other_hf)this.FindControl("Other_hf1")).co = "查看信息。";
-			string type = Request.QueryString["type"].ToString().Trim();
+			string type = Request.QueryString["type"].Trim();
 			if(type == "cp")
 			{
 				Panel2.Visible = true;

@@ -89,24 +89,24 @@ namespace hy
 			if(dwDataReader.Read())
 			{
 				companyIdLabel.Text = dwDataReader.GetInt32(0).ToString();
-				txtDqname.Text = dwDataReader.IsDBNull(3)?"":dwDataReader.GetString(3).ToString();
-				txtadr.Text = dwDataReader.IsDBNull(4)?"":dwDataReader.GetString(4).ToString();
-				phoneBox.Text = dwDataReader.IsDBNull(7)?"":dwDataReader.GetString(7).ToString();
-				faxBox.Text = dwDataReader.IsDBNull(8)?"":dwDataReader.GetString(8).ToString();
-				webBox.Text = dwDataReader.IsDBNull(12)?"":dwDataReader.GetString(12).ToString();
-				contactNameBox.Text = dwDataReader.IsDBNull(5)?"":dwDataReader.GetString(5).ToString();
-				contactPhoneBox.Text = dwDataReader.IsDBNull(6)?"":dwDataReader.GetString(6).ToString();
-				txtyoubian.Text = dwDataReader.IsDBNull(11)?"":dwDataReader.GetString(11).ToString();
-				txtemail.Text = dwDataReader.IsDBNull(13)?"":dwDataReader.GetString(13).ToString();
-				string oTher = dwDataReader.IsDBNull(9)?"":dwDataReader.GetString(9).ToString();
+				txtDqname.Text = dwDataReader.IsDBNull(3)?"":dwDataReader.GetString(3);
+				txtadr.Text = dwDataReader.IsDBNull(4)?"":dwDataReader.GetString(4);
+				phoneBox.Text = dwDataReader.IsDBNull(7)?"":dwDataReader.GetString(7);
+				faxBox.Text = dwDataReader.IsDBNull(8)?"":dwDataReader.GetString(8);
+				webBox.Text = dwDataReader.IsDBNull(12)?"":dwDataReader.GetString(12);
+				contactNameBox.Text = dwDataReader.IsDBNull(5)?"":dwDataReader.GetString(5);
+				contactPhoneBox.Text = dwDataReader.IsDBNull(6)?"":dwDataReader.GetString(6);
+				txtyoubian.Text = dwDataReader.IsDBNull(11)?"":dwDataReader.GetString(11);
+				txtemail.Text = dwDataReader.IsDBNull(13)?"":dwDataReader.GetString(13);
+				string oTher = dwDataReader.IsDBNull(9)?"":dwDataReader.GetString(9);
 				contactTypeList.SelectedIndex = contactTypeList.Items.IndexOf(contactTypeList.Items.FindByValue(oTher));
-				txtolxfs.Text = dwDataReader.IsDBNull(10)?"":dwDataReader.GetString(10).ToString();
+				txtolxfs.Text = dwDataReader.IsDBNull(10)?"":dwDataReader.GetString(10);
 				((hy.usercontrol.hangye)this.Page.FindControl("Hangye1")).PresetFirst = dwDataReader.GetInt32(17).ToString();
 				((hy.usercontrol.hangye)this.Page.FindControl("Hangye1")).PresetSecond = dwDataReader.GetInt32(18).ToString();
 				((hy.usercontrol.hangye)this.Page.FindControl("Hangye1")).PresetThird = dwDataReader.GetInt32(19).ToString();
-				txtdwzy.Text = dwDataReader.IsDBNull(14)?"":dwDataReader.GetString(14).ToString();
-				txtdwfw.Text = dwDataReader.IsDBNull(15)?"":dwDataReader.GetString(15).ToString();
-				txtDwContent.Text = dwDataReader.IsDBNull(16)?"":dwDataReader.GetString(16).ToString();
+				txtdwzy.Text = dwDataReader.IsDBNull(14)?"":dwDataReader.GetString(14);
+				txtdwfw.Text = dwDataReader.IsDBNull(15)?"":dwDataReader.GetString(15);
+				txtDwContent.Text = dwDataReader.IsDBNull(16)?"":dwDataReader.GetString(16);
 				binderDdlAddress(dwDataReader.GetInt32(26));
 			}
 			dwDataReader.Close();

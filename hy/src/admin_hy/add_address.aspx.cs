@@ -118,7 +118,7 @@ namespace hy.admin_hy
 			sql="update taddress set a_name=@a_name where a_id=@a_id";
 			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 			ps.Add("@a_name",((TextBox)e.Item.Cells[1].Controls[0]).Text.Trim());
-			ps.Add("@a_id",e.Item.Cells[0].Text.ToString());
+			ps.Add("@a_id",e.Item.Cells[0].Text);
 			cdb.doNonQuery(sql,ps);
 
 			dgAddress.EditItemIndex=-1;
@@ -135,7 +135,7 @@ namespace hy.admin_hy
 			sql="delete from taddress where a_id=@a_id";
 			WebDataAccess.Parameters ps=new WebDataAccess.Parameters();
 		
-			ps.Add("@a_id",e.Item.Cells[0].Text.ToString());
+			ps.Add("@a_id",e.Item.Cells[0].Text);
 			cdb.doNonQuery(sql,ps);
 
 			bindAddress();

@@ -163,13 +163,13 @@ namespace hy.admin_hy
 			ps.Add("@d_id",d_id.Text);
 			
 			ps.Add("@gg_image",filename);
-			ps.Add("@gg_content",txtContent.Text.ToString());
+			ps.Add("@gg_content",txtContent.Text);
 			DateTime dt=DateTime.Now;
 			dt=dt.AddMonths(Convert.ToInt32(gg_date.Text.Trim()));
 			ps.Add("@gg_date",dt.ToString());
 			
 			ps.Add("@gg_order",gg_order.Text);
-			ps.Add("@gg_flag",gg_flag.SelectedValue.ToString());
+			ps.Add("@gg_flag",gg_flag.SelectedValue);
 			ps.Add("@gg_key",ggkey.Text);
 			WebDataAccess.Database cdb=new Database();
 			cdb.doNonQuery(sql,ps);

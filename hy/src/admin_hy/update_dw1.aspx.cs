@@ -97,28 +97,28 @@ namespace hy.admin_hy
                 #region 填充控件
                 //填充登录信息
                 CompanyIdLabel.Text = sdr.GetInt32(0).ToString();
-                CompanyPasswordBox.Text = sdr.IsDBNull(22) ? "" : sdr.GetString(22).ToString();
-                AgentPasswordBox.Text = sdr.IsDBNull(23) ? "" : sdr.GetString(23).ToString();
+                CompanyPasswordBox.Text = sdr.IsDBNull(22) ? "" : sdr.GetString(22);
+                AgentPasswordBox.Text = sdr.IsDBNull(23) ? "" : sdr.GetString(23);
                 //填充联系信息
-                txtDqname.Text = sdr.IsDBNull(3) ? "" : sdr.GetString(3).ToString();
-                txtadr.Text = sdr.IsDBNull(4) ? "" : sdr.GetString(4).ToString();
-                PhoneBox.Text = sdr.IsDBNull(7) ? "" : sdr.GetString(7).ToString();
-                FaxBox.Text = sdr.IsDBNull(8) ? "" : sdr.GetString(8).ToString();
-                WebsiteBox.Text = sdr.IsDBNull(12) ? "" : sdr.GetString(12).ToString();
-                ContactPersonBox.Text = sdr.IsDBNull(5) ? "" : sdr.GetString(5).ToString();
-                ContactPhoneBox.Text = sdr.IsDBNull(6) ? "" : sdr.GetString(6).ToString();
-                txtyoubian.Text = sdr.IsDBNull(11) ? "" : sdr.GetString(11).ToString();
-                txtemail.Text = sdr.IsDBNull(13) ? "" : sdr.GetString(13).ToString();
-                string strTemp = sdr.IsDBNull(9) ? "" : sdr.GetString(9).ToString();
+                txtDqname.Text = sdr.IsDBNull(3) ? "" : sdr.GetString(3);
+                txtadr.Text = sdr.IsDBNull(4) ? "" : sdr.GetString(4);
+                PhoneBox.Text = sdr.IsDBNull(7) ? "" : sdr.GetString(7);
+                FaxBox.Text = sdr.IsDBNull(8) ? "" : sdr.GetString(8);
+                WebsiteBox.Text = sdr.IsDBNull(12) ? "" : sdr.GetString(12);
+                ContactPersonBox.Text = sdr.IsDBNull(5) ? "" : sdr.GetString(5);
+                ContactPhoneBox.Text = sdr.IsDBNull(6) ? "" : sdr.GetString(6);
+                txtyoubian.Text = sdr.IsDBNull(11) ? "" : sdr.GetString(11);
+                txtemail.Text = sdr.IsDBNull(13) ? "" : sdr.GetString(13);
+                string strTemp = sdr.IsDBNull(9) ? "" : sdr.GetString(9);
                 ContactTypeDropDown.SelectedIndex = ContactTypeDropDown.Items.IndexOf(ContactTypeDropDown.Items.FindByValue(strTemp));
-                OtherContactBox.Text = sdr.IsDBNull(10) ? "" : sdr.GetString(10).ToString();
+                OtherContactBox.Text = sdr.IsDBNull(10) ? "" : sdr.GetString(10);
                 ((usercontrol.hangye)(this.Page).FindControl("Hangye1")).PresetFirst = sdr.GetInt32(17).ToString();
                 ((usercontrol.hangye)(this.Page).FindControl("Hangye1")).PresetSecond = sdr.GetInt32(18).ToString();
                 ((usercontrol.hangye)(this.Page).FindControl("Hangye1")).PresetThird = sdr.GetInt32(19).ToString();
                 //填充单位介绍
-                IndustryBox.Text = sdr.IsDBNull(14) ? "" : sdr.GetString(14).ToString();
-                ServiceScopeBox.Text = sdr.IsDBNull(15) ? "" : sdr.GetString(15).ToString();
-                txtDwContent.Text = sdr.IsDBNull(16) ? "" : sdr.GetString(16).ToString();
+                IndustryBox.Text = sdr.IsDBNull(14) ? "" : sdr.GetString(14);
+                ServiceScopeBox.Text = sdr.IsDBNull(15) ? "" : sdr.GetString(15);
+                txtDwContent.Text = sdr.IsDBNull(16) ? "" : sdr.GetString(16);
                 //填充地区
                 binderDdlAddress(sdr.GetInt32(26));
                 #endregion

@@ -26,7 +26,7 @@ namespace hy.admin_hy
 			// 在此处放置用户代码以初始化页面
 			if (!IsPostBack)
 			{
-				vu_name.Text=Request.QueryString["id"].ToString().Trim();
+				vu_name.Text=Request.QueryString["id"].Trim();
 				Database adb=new Database();
 				string strsql="select d_name from tdw_xx where d_id="+Convert.ToInt32(vu_name.Text);
 				u_name.Text=adb.selectSZhi(strsql).ToString();

@@ -25,7 +25,7 @@ namespace hy.admin_hy
 			// 在此处放置用户代码以初始化页面
 			if (!IsPostBack)
 			{
-				ss.Text=Request.QueryString["id"].ToString().Trim();
+				ss.Text=Request.QueryString["id"].Trim();
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace hy.admin_hy
 			string updatesql="update tdw_xx set d_pwd=@d_pwd where d_id=@id";
 			Database doupdatedata=new Database();
 			Parameters ps=new Parameters();
-			ps.Add("@d_pwd",System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtpwd.Text.ToString().Trim(),"sha1"));
+			ps.Add("@d_pwd",System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtpwd.Text.Trim(),"sha1"));
 			ps.Add("@id",ss.Text);
 			doupdatedata.doNonQuery(updatesql,ps);
 			ps.Clear();

@@ -149,7 +149,7 @@ namespace hy.admin_hy
 			ps.Add("@gg_content",this.txtContent.Text.Trim());
 			ps.Add("@gg_date",this.gg_date.Text);
 			ps.Add("@gg_order",this.gg_order.Text);
-			ps.Add("@gg_flag",gg_flag.SelectedValue.ToString());
+			ps.Add("@gg_flag",gg_flag.SelectedValue);
 			ps.Add("@gg_key",this.ggkey.Text);
 			ps.Add("@gg_id",this.gg_id.Text.Trim());
 			cdb.doNonQuery(sql,ps);

@@ -23,21 +23,21 @@ namespace hy.usercontrol
 		{
 			get
 			{
-				return ddlfirst.SelectedValue.ToString();
+				return ddlfirst.SelectedValue;
 			}
 		}
 		public string second
 		{
 			get
 			{
-				return ddlsecond.SelectedValue.ToString();
+				return ddlsecond.SelectedValue;
 			}
 		}
 		public string third
 		{
 			get
 			{
-				return ddlthird.SelectedValue.ToString();
+				return ddlthird.SelectedValue;
 			}
 		}
 		private string _f1 ="-1";

@@ -23,17 +23,17 @@ namespace hy.usercontrol
 			string sqlid="select m_name from tmainzxsearch";
 			SqlDataReader sdr=p.doDataReader(sqlid);
 			if(sdr.Read())
-				this.LinkButton1.Text=sdr.GetString(0).ToString();
+				this.LinkButton1.Text=sdr.GetString(0);
 			if(sdr.Read())
-				this.Linkbutton2.Text=sdr.GetString(0).ToString();
+				this.Linkbutton2.Text=sdr.GetString(0);
 			if(sdr.Read())
-				this.Linkbutton3.Text=sdr.GetString(0).ToString();
+				this.Linkbutton3.Text=sdr.GetString(0);
 			if(sdr.Read())
-				this.Linkbutton4.Text=sdr.GetString(0).ToString();
+				this.Linkbutton4.Text=sdr.GetString(0);
 			if(sdr.Read())
-				this.Linkbutton5.Text=sdr.GetString(0).ToString();
+				this.Linkbutton5.Text=sdr.GetString(0);
 			if(sdr.Read())
-				this.Linkbutton6.Text=sdr.GetString(0).ToString();
+				this.Linkbutton6.Text=sdr.GetString(0);
 			sdr.Close();
 		}
 
