@@ -26,8 +26,7 @@ namespace WebDataAccess
         public SqlConnection createCon()
         {
             //连接数据库
-            SqlConnection Sqlcon = new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["constr"]);
-            return Sqlcon;
+            return new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["constr"]);
         }
         public DataSet createDataSet(string sql, string tname)
         {
@@ -419,8 +418,8 @@ namespace WebDataAccess
         }
         public string[] fkstring(char fk, string s)
         {
-            string cs = s; char[] cu = { fk };
-            string[] cf = cs.Split(cu); return cf;
+            char[] cu = { fk };
+            return s.Split(cu);
         }
         public string writeDsXml(DataSet ds,string strUrl)
         {

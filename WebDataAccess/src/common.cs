@@ -86,15 +86,11 @@ namespace WebDataAccess
         }
         public string get_d()
         {
-            string s;
-            s = DateTime.Now.ToString("yyyyMMddHHmmss");
-            return s;
+            return DateTime.Now.ToString("yyyyMMddHHmmss");
         }
         public string get_k()
         {
-            string s;
-            s = DateTime.Now.Ticks.ToString();
-            return s;
+            return DateTime.Now.Ticks.ToString();
         }
         public string BuildDivisionSearchClause(string key_s)
         {

@@ -150,8 +150,7 @@ namespace WebDataAccess
             Parameters cp = new Parameters();
             cp.Add("@tn", cl);
             Database dd = new Database();
-            System.Data.SqlClient.SqlDataReader sdr=dd.doFProcedure("cxt", cp);
-            return sdr;
+            return dd.doFProcedure("cxt", cp);
         }
         public System.Data.SqlClient.SqlDataReader showClass(string cl, string cw)
         {
@@ -159,8 +158,7 @@ namespace WebDataAccess
             cp.Add("@tn", cl);
             cp.Add("@tw", cw);
             Database dd = new Database();
-            System.Data.SqlClient.SqlDataReader sdr = dd.doFProcedure("cxt", cp);
-            return sdr;
+            return dd.doFProcedure("cxt", cp);
         }
         public static int checkUserq(string id)
         {

@@ -22,7 +22,7 @@ namespace hy
             
 			Response.ClearContent();
 			Response.ContentType="image/gif";
-			Response.BinaryWrite((byte[])vc2.CaptchaImage);
+			Response.BinaryWrite(vc2.CaptchaImage);
 
 		}
 

@@ -213,8 +213,8 @@ public class NewsPage : Page
 				CurrentPage = PageCount;
 				break;
 			case "go":
-				int imj; int.TryParse(lblCurrentPage.Text.Trim(),out imj);
-				if(imj > 0 && imj <= PageCount)
+				int gopage; int.TryParse(lblCurrentPage.Text.Trim(),out gopage);
+				if(gopage > 0 && gopage <= PageCount)
 				CurrentPage = Convert.ToInt32(lblCurrentPage.Text.Trim());
 				break;
 		}
@@ -319,9 +319,7 @@ public class MessageBoard : Page
 	/// <returns>返回生成ID</returns>
 	private string getBh()
 	{
-		string getRandom;
-		getRandom="LY"+DateTime.Now.ToString("yyyyMMddHHmmssfff");
-		return getRandom;
+		return "LY"+DateTime.Now.ToString("yyyyMMddHHmmssfff");
 	}
 
 	/// <summary>
