@@ -19,7 +19,7 @@ namespace XPASPWebVNo
         
 
         //属性变量定义
-		short text;                     //验证码个数
+		short length;                   //验证码个数
 		Color clValue;								//背景色
 		Color lc;
 		Color rc;
@@ -29,8 +29,8 @@ namespace XPASPWebVNo
 		[Category("Appearance"),DefaultValue(""),Bindable(true)]
 		public short Length
 		{
-			get { return text; }
-			set { text = value; }
+			get { return length; }
+			set { length = value; }
 		}
 
 		public System.Drawing.Color BackgroundColor

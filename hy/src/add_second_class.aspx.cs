@@ -35,8 +35,8 @@ namespace hy
 				dr.Close();
 				//获取传递过来的值返回到下拉菜单
 				string first=Request.QueryString["id"];
-				WebDataAccess.common old=new WebDataAccess.common();
-				old.getDdlId(first,ddl1);
+				WebDataAccess.common comm=new WebDataAccess.common();
+				comm.getDdlId(first,ddl1);
 			}
 
 		}

@@ -37,8 +37,8 @@ namespace hy
 				dr.Close();
 				//获取传递过来的值返回到下拉菜单
 				
-				WebDataAccess.common old=new WebDataAccess.common();
-				old.getDdlId(second,ddl1);
+				WebDataAccess.common comm=new WebDataAccess.common();
+				comm.getDdlId(second,ddl1);
 			}
 		}
 

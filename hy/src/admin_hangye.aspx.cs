@@ -11,7 +11,7 @@ using System.Security.Permissions;
 namespace hy {
 	//------------------------------------------------------------------------------
 	/// <summary>
-	///		ASP.hy_admin_adminhangye_aspx 的摘要说明。
+	///		admin_hangye 的摘要说明。
 	/// </summary>
 	public class admin_hangye : System.Web.UI.Page {
 		#region Fields
@@ -153,7 +153,7 @@ namespace hy {
         }
 
         protected void rt2_ItemDataBound(Object sender, RepeaterItemEventArgs e) {
-            Repeater l_rp2 = (Repeater) e.Item.FindControl("rt3");
+            Repeater l_rp3 = (Repeater) e.Item.FindControl("rt3");
 			DataRowView rowv=(DataRowView)e.Item.DataItem;
 			
             int sc=Convert.ToInt32(rowv["second_id"]);
@@ -161,8 +161,8 @@ namespace hy {
             string sql="select * from tthird_class where second_id='"+sc.ToString()+"'";
 			DataSet cds=cdb.createDataSet(sql);
             cds.Tables[0].DefaultView.Sort="third_id";
-			l_rp2.DataSource=cds.Tables[0].DefaultView;
-			l_rp2.DataBind();
+			l_rp3.DataSource=cds.Tables[0].DefaultView;
+			l_rp3.DataBind();
 
         }
 

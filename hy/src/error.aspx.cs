@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 namespace hy
 {
 	/// <summary>
-	/// hy_cp redirects here when there is no search key and no company or category. The page has no
+	/// The list and member pages redirect here when what they need is missing. The page has no
 	/// server-side logic.
 	/// </summary>
 	public class error : System.Web.UI.Page

@@ -232,7 +232,7 @@ namespace hy
 					string sqlwhere=key_s;
 					// Ordering is added only to the row query, because the count query uses
 					// sqlwhere. The "(" opened below is not closed here, so it must be closed
-					// within the text cp_cx returns.
+					// within the text BuildCpSearchClause returns.
 					key_s+=" order by td.d_order desc,td.add_date desc";
 					if(w==string.Empty)
 					{
@@ -271,8 +271,7 @@ namespace hy
 		public void Page_OnClick(Object sender, CommandEventArgs e)
 		{
 			// PageIndex and PageCount were stored as ints, hence the direct casts. "go" accepts
-			// only 1 to PageCount and otherwise keeps the current page. Non-numeric text makes
-			// Convert.ToInt32 throw.
+			// only 1 to PageCount and otherwise keeps the current page.
 			CurrentPage = (int) this.ViewState["PageIndex"];
 			PageCount=(int) this.ViewState["PageCount"];
 

@@ -83,12 +83,12 @@ namespace hy
 					if(Session["key_s"]==null || Session["key_s"].ToString()==null || Session["key_s"].ToString()==String.Empty || Session["key_s"].ToString()=="")
 					{   
 						Database db1 = new Database();
-						string dateChosen = string.Empty;
+						string categoryPath = string.Empty;
 						// The three names are joined with ">>>", for example "A>>>B>>>C".
-						dateChosen = dateChosen + db1.selectSZhi("select first_name from tfirst_class where first_id ="+hy1).ToString() +">>>";
-						dateChosen = dateChosen + db1.selectSZhi("select second_name from tsecond_class where second_id ="+hy2).ToString()+">>>";
-						dateChosen = dateChosen + db1.selectSZhi("select third_name from tthird_class where third_id ="+hy3).ToString();
-						LabelKey.Text = "<img src=images/i2.gif>&nbsp;您选择的行业类别："+dateChosen;
+						categoryPath = categoryPath + db1.selectSZhi("select first_name from tfirst_class where first_id ="+hy1).ToString() +">>>";
+						categoryPath = categoryPath + db1.selectSZhi("select second_name from tsecond_class where second_id ="+hy2).ToString()+">>>";
+						categoryPath = categoryPath + db1.selectSZhi("select third_name from tthird_class where third_id ="+hy3).ToString();
+						LabelKey.Text = "<img src=images/i2.gif>&nbsp;您选择的行业类别："+categoryPath;
 					
 					}
 					else
@@ -279,7 +279,7 @@ namespace hy
 			else
 			{//若通过关键词查询而进入
 				common cmn=new common();
-				// hy_cx supplies a where-clause fragment. The ordering is appended only to the row
+				// BuildDivisionSearchClause supplies a where-clause fragment. The ordering is appended only to the row
 				// query, because the count query cannot take it.
 				string strwhere = cmn.BuildDivisionSearchClause(Session["key_s"].ToString());
 				string sqlcount = strwhere;

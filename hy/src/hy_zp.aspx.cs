@@ -102,11 +102,11 @@ namespace hy
 					else
 					{
 						Database db1 = new Database();
-						string dateChosen = string.Empty;
-						dateChosen = dateChosen + db1.selectSZhi("select first_name from tfirst_class where first_id ="+hy1).ToString() +">>>";
-						dateChosen = dateChosen + db1.selectSZhi("select second_name from tsecond_class where second_id ="+hy2).ToString()+">>>";
-						dateChosen = dateChosen + db1.selectSZhi("select third_name from tthird_class where third_id ="+hy3).ToString();
-						LabelKey.Text=dateChosen;
+						string categoryPath = string.Empty;
+						categoryPath = categoryPath + db1.selectSZhi("select first_name from tfirst_class where first_id ="+hy1).ToString() +">>>";
+						categoryPath = categoryPath + db1.selectSZhi("select second_name from tsecond_class where second_id ="+hy2).ToString()+">>>";
+						categoryPath = categoryPath + db1.selectSZhi("select third_name from tthird_class where third_id ="+hy3).ToString();
+						LabelKey.Text=categoryPath;
 					}
 				}
 				else
@@ -243,7 +243,7 @@ namespace hy
 						if(w==String.Empty )
 						{
 							// The opening parenthesis here is closed only if the fragment returned
-							// by zp_cx closes it.
+							// by BuildZpSearchClause closes it.
 							sql = "select td.d_id,td.d_qname,td.d_addr,tz.zp_content,tz.zp_title,tz.zp_id,tz.zp_date from tdw_xx td,tzp tz where td.d_id=tz.d_id and ("+strwhere;
 							sqlc = "select count(*) from tdw_xx td,tzp tz where td.d_id=tz.d_id and ("+sqlcount;
 						}

@@ -68,10 +68,10 @@ namespace hy
 		}
 		private void binderdatagrid()
 		{
-			string strConnection = "select * from tbumen where d_id=" + int.Parse(Session["userid"].ToString());
+			string strSql = "select * from tbumen where d_id=" + int.Parse(Session["userid"].ToString());
 			WebDataAccess.Database dbConnection = new WebDataAccess.Database();
-			System.Data.DataSet objDataStudent = dbConnection.createDataSet(strConnection,"bumen");
-			DataGrid1.DataSource = objDataStudent.Tables["bumen"].DefaultView;
+			System.Data.DataSet objDataBumen = dbConnection.createDataSet(strSql,"bumen");
+			DataGrid1.DataSource = objDataBumen.Tables["bumen"].DefaultView;
 			DataGrid1.DataBind();
 		}
 		private void DataGrid1_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -88,13 +88,13 @@ namespace hy
 
 		private void DataGrid1_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			string strUpdateStudent = "update tbumen set b_name=@b_name,b_tel=@b_tel where b_id=@b_id";
+			string strUpdateBumen = "update tbumen set b_name=@b_name,b_tel=@b_tel where b_id=@b_id";
 			WebDataAccess.Parameters parm = new WebDataAccess.Parameters();
 			parm.Add("@b_id",DataGrid1.Items[e.Item.ItemIndex].Cells[0].Text);
 			parm.Add("@b_name",((TextBox)(DataGrid1.Items[e.Item.ItemIndex].Cells[1].Controls[0])).Text);
 			parm.Add("@b_tel",((TextBox)(DataGrid1.Items[e.Item.ItemIndex].Cells[2].Controls[0])).Text);
-			WebDataAccess.Database dbStudent = new WebDataAccess.Database();
-			dbStudent.doNonQuery(strUpdateStudent,parm);
+			WebDataAccess.Database dbBumen = new WebDataAccess.Database();
+			dbBumen.doNonQuery(strUpdateBumen,parm);
 			
 			DataGrid1.EditItemIndex = -1;
 			binderdatagrid();
@@ -103,13 +103,13 @@ namespace hy
 
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			string delSTU = "delete from tbumen where b_id=@b_id";
-			WebDataAccess.Parameters parmSTU = new WebDataAccess.Parameters();
-			parmSTU.Add("@b_id",e.Item.Cells[0].Text); 
-			WebDataAccess.Database dbStudent = new WebDataAccess.Database();
-			dbStudent.doNonQuery(delSTU,parmSTU);
+			string delBumen = "delete from tbumen where b_id=@b_id";
+			WebDataAccess.Parameters parmBumen = new WebDataAccess.Parameters();
+			parmBumen.Add("@b_id",e.Item.Cells[0].Text); 
+			WebDataAccess.Database dbBumen = new WebDataAccess.Database();
+			dbBumen.doNonQuery(delBumen,parmBumen);
 			
-			parmSTU.Clear();
+			parmBumen.Clear();
 			
 			binderdatagrid();
 

@@ -23,7 +23,7 @@ namespace hy
         }
         private void InitializeComponent()
         {
-            ClassDropDown.SelectedIndexChanged += new EventHandler(ddl1_SelectedIndexChanged);
+            ClassDropDown.SelectedIndexChanged += new EventHandler(ClassDropDown_SelectedIndexChanged);
             Button1.Click += new EventHandler(Button1_Click);
             this.Load += new EventHandler(Page_Load);
         }
@@ -49,7 +49,7 @@ namespace hy
             }
         }
 
-        protected void ddl1_SelectedIndexChanged(object sender, EventArgs e)
+        protected void ClassDropDown_SelectedIndexChanged(object sender, EventArgs e)
         {
             WebDataAccess.Database db = new WebDataAccess.Database();
             string sql = "select first_name from tfirst_class where first_id=" + Convert.ToInt32(ClassDropDown.SelectedValue);

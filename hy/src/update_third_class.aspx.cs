@@ -26,14 +26,14 @@ namespace hy
 			if (!IsPostBack)
 			{
 				string  second_id=Request.QueryString["second_id"];//二级id
-				string firstsql="select * from tsecond_class t1,tsecond_class t2 where t1.first_id =t2.first_id and t2.second_id='"+(second_id+"").Replace("'","''")+"'";
+				string secondsql="select * from tsecond_class t1,tsecond_class t2 where t1.first_id =t2.first_id and t2.second_id='"+(second_id+"").Replace("'","''")+"'";
 				Database dbclass=new Database();
-				System.Data.SqlClient.SqlDataReader firstdr= dbclass.doDataReader(firstsql);
-				ddl1.DataSource=firstdr;
+				System.Data.SqlClient.SqlDataReader seconddr= dbclass.doDataReader(secondsql);
+				ddl1.DataSource=seconddr;
 				ddl1.DataValueField="second_id";
 				ddl1.DataTextField="second_name";
 				ddl1.DataBind();
-				firstdr.Close();
+				seconddr.Close();
 				common com=new common();
 				com.getDdlId(second_id,this.ddl1);
 
@@ -81,9 +81,9 @@ namespace hy
 			adb.doNonQuery(sql,ps);
 			ps.Clear();
 			//对应二级分类的三级类别存放到缓存
-			string TempFirstId=secondid;//赋值给临时二级id变量
-			sql="select * from tthird_class where second_id="+Convert.ToInt32(TempFirstId);
-			string filename=@"../xmlfolder/classfolder/"+TempFirstId+"third_class.xml";
+			string TempSecondId=secondid;//赋值给临时二级id变量
+			sql="select * from tthird_class where second_id="+Convert.ToInt32(TempSecondId);
+			string filename=@"../xmlfolder/classfolder/"+TempSecondId+"third_class.xml";
 			adb.writeDsXml(adb.createDataSet(sql),Server.MapPath(filename));
 			Response.Redirect("admin_hangye.aspx");
 		}

@@ -9,7 +9,7 @@ using WebDataAccess;
 namespace hy.admin_hy
 {
 	/// <summary>
-	/// add_address ?的摘要说明。
+	/// add_address 的摘要说明。
 	/// </summary>
 	public class add_address : System.Web.UI.Page
 	{

@@ -13,7 +13,7 @@ using WebDataAccess;
 namespace hy.admin_hy
 {
 	/// <summary>
-	/// add_cp ?的摘要说明。
+	/// add_cp 的摘要说明。
 	/// </summary>
 	public class add_cp : System.Web.UI.Page
 	{

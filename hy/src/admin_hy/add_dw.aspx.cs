@@ -10,7 +10,7 @@ using System.Web.Security;
 namespace hy.admin_hy
 {
 	/// <summary>
-	/// add_dw ?的摘要说明。
+	/// add_dw 的摘要说明。
 	/// </summary>
 	public class add_dw : System.Web.UI.Page
 	{

@@ -13,7 +13,7 @@ using WebDataAccess;
 namespace hy.admin_hy
 {
 	/// <summary>
-	/// add_gg ?的摘要说明。
+	/// add_gg 的摘要说明。
 	/// </summary>
 	public class add_gg : System.Web.UI.Page
 	{
@@ -132,9 +132,9 @@ namespace hy.admin_hy
 			{
 				string f=File1.PostedFile.FileName;
 				filename=System.IO.Path.GetFileName(f.Substring(f.LastIndexOf("\\")+1));
-				string digname=filename.Substring(filename.LastIndexOf(".")+1).ToLower();
+				string extname=filename.Substring(filename.LastIndexOf(".")+1).ToLower();
 				//检测一下格式是图片格式gif jpg bmp
-				if(digname=="jpg"||digname=="gif"||digname=="bmp")
+				if(extname=="jpg"||extname=="gif"||extname=="bmp")
 				{
 					filename=d_id.Text.Trim()+"_"+filename;
 					string folder=Server.MapPath("../gg_images/");

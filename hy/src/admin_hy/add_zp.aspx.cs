@@ -68,12 +68,12 @@ namespace hy.admin_hy
 			if(key.Text!=String.Empty)
 			{
 				WebDataAccess.common c=new WebDataAccess.common();
-				ArrayList str=c.SplitKeywords(key.Text);
+				ArrayList al=c.SplitKeywords(key.Text);
 				string str_end=String.Empty;
 				StringBuilder sb=new StringBuilder();
-				for(int i=0;i<str.Count;i++)
+				for(int i=0;i<al.Count;i++)
 				{
-					string word=Convert.ToString(str[i]).Replace("'","''");
+					string word=Convert.ToString(al[i]).Replace("'","''");
 					sb.Append(" and d_id in (");
 					sb.Append("  select d_id from tdw_xx where  (d_qname  like '%"+word+"%'");
 					sb.Append("  or  d_addr  like '%"+word+"%'");

@@ -12,7 +12,7 @@ namespace hy.admin_hy {
 
 	//------------------------------------------------------------------------------
 	/// <summary>
-	///		admin_hy_adminindex_aspx 的摘要说明。
+	///		adminindex 的摘要说明。
 	/// </summary>
 	public class adminindex : System.Web.UI.Page{
 		#region Fields

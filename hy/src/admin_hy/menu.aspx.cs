@@ -12,7 +12,7 @@ namespace hy.admin_hy {
 
 	//------------------------------------------------------------------------------
 	/// <summary>
-	///		ASP.hy_admin_hy_menu_aspx 的摘要说明。
+	///		admin_menu 的摘要说明。
 	/// </summary>
 	public class admin_menu : System.Web.UI.Page {
 

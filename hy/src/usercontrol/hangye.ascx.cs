@@ -65,7 +65,7 @@ namespace hy.usercontrol
 			}
 		}
 
-		private void sthirst()
+		private void sfirst()
 
 		{
 			OrganizationOperations gqw =new OrganizationOperations();
@@ -111,7 +111,7 @@ namespace hy.usercontrol
 		{
 			if (!IsPostBack)
 			{
-				sthirst();
+				sfirst();
 				ssecond();
 				sthird();
 			}
