@@ -86,7 +86,7 @@ namespace XPASPWebVNo
 			if (r.IsEmpty) r=Color.Blue; 
 
 			//创建图片
-			Bitmap map=new Bitmap((int)Math.Ceiling((double)vString.Length*14),22);
+			Bitmap map=new Bitmap(vString.Length*14,22);
 			Graphics g=Graphics.FromImage(map);
 			g.Clear(c);
 			//显示验证码文字

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace hy.Tests
 {
-	// The back office of issue 8; the admin pages only ask for a signed-in user, so a newly registered one does.
+	// The back office; the admin pages only ask for a signed-in user, so a newly registered one does.
 	[Collection("site")]
 	public class AdminTests
 	{
