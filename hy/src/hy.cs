@@ -388,7 +388,7 @@ public class MessageBoard : Page
 	/// </summary>
 	private void clearForm()
 	{
-		txtId.Text="LY"+DateTime.Now.ToString("yyyyMMddHHmmssfff");
+		txtId.Text=getBh();
 		txtName.Text="";
 		txtGongSi.Text="";
 		txtAddr.Text="";
